@@ -1,0 +1,34 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Job 28: the event hub (Manager, EventListener).
+[Collection("engine")]
+public class EventHubTests
+{
+	static int Subscribers()
+	{
+		Delegate d = (Delegate)typeof(Manager).GetField("nasaFunkcijaEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		return d == null ? 0 : d.GetInvocationList().Length;
+	}
+
+	[Fact]
+	public void ListenerIsSubscribedOnlyWhileEnabled()
+	{
+		Host.Reset();
+		int before = Subscribers();
+		GameObject hub = new GameObject("Manager");
+		hub.AddComponent<Manager>();
+		GameObject listener = new GameObject("Listener");
+		listener.AddComponent<EventListener>();
+		Assert.Equal(before + 1, Subscribers());
+		listener.SetActive(false);
+		Assert.Equal(before, Subscribers());
+		listener.SetActive(true);
+		Assert.Equal(before + 1, Subscribers());
+		UnityEngine.Object.Destroy(listener);
+		Host.Step();
+		Assert.Equal(before, Subscribers());
+	}
+}
