@@ -8,6 +8,10 @@ public static partial class Scenes
 {
 	public static void RegisterAll()
 	{
-		Host.RegisterScene(0, "Logo", () => { });
+		Host.RegisterScene(0, "Logo", BuildLogo);
+		Host.RegisterScene(1, "Strip", BuildStrip);
+		Host.RegisterScene(2, "PrvaScena", BuildPrvaScena);
+		Host.RegisterScene(3, "PreloaderScena", BuildPreloader);
+		Host.RegisterScene(4, "Glavna2", BuildGlavna2);
 	}
 }
