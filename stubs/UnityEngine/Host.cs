@@ -34,7 +34,7 @@ namespace UnityEngine
 		public static int SystemMemorySize = 1024;
 		public static int FrameCount { get { return frameCount; } }
 
-		/// <summary>Empties the scene, the log, input, time, prefs (in memory, path kept unless given)
+		/// <summary>Empties the scene, the log, input, time, prefs (kept in prefsPath, else a temporary file)
 		/// and the outside stand-ins, so that a run starts as on a new install.</summary>
 		public static void Reset(string prefsPath = null)
 		{

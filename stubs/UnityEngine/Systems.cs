@@ -180,11 +180,12 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Host: forget all prefs in memory; with a path, keep them in that file from now on.</summary>
+		/// <summary>Host: forget all prefs in memory and keep them from now on in that file (else a
+		/// temporary one), so that a reset run never writes the player's own prefs.</summary>
 		internal static void Reset(string prefsPath)
 		{
 			values = new Dictionary<string, object>();
-			if (prefsPath != null) path = prefsPath;
+			path = prefsPath ?? Path.Combine(Path.GetTempPath(), "PlayerPrefs-" + Environment.ProcessId + ".txt");
 		}
 
 		public static void SetInt(string key, int value) { Values[key] = value; }
