@@ -20,8 +20,8 @@ public class Ekran2 : MonoBehaviour {
 
 	public Transform TackicaLevo;
 	public Transform TackicaDesno;
-	private Vector3 ManjaTackica;
-	private Vector3 VecaTackica;
+	private Vector3 ManjaTackica = new Vector3(0.5f,0.5f,1f);
+	private Vector3 VecaTackica = new Vector3(1f,1f,1f);
 	public float pozXSlider;
 
 	public GameObject Levels; //referenca na parent objekat svih nivoa
@@ -89,8 +89,7 @@ public class Ekran2 : MonoBehaviour {
 			OtkljucanoDo = 11;
 		
 		// Past index 5 the newest unlocked level sits on the second page, so the strip opens at x
-		// = -24 with the right dot enlarged. ManjaTackica and VecaTackica are only assigned
-		// further down, so on the first enable they are still zero vectors.
+		// = -24 with the right dot enlarged.
 		if(OtkljucanoDo>5)
 		{
 			Levels.transform.position = new Vector3(-24f,Levels.transform.position.y,Levels.transform.position.z);
@@ -201,8 +200,7 @@ public class Ekran2 : MonoBehaviour {
 	
 	/// <summary>
 	/// The cloud result arrives as a decimal string, and int.Parse throws on anything else. Unlike
-	/// OnEnable, this path does not clamp the value to 11, and it moves to the second page only
-	/// above 6, not above 5.
+	/// OnEnable, this path does not clamp the value to 11.
 	/// </summary>
 	public void CloudRezultat(string pom){
 		OtkljucanoDo = int.Parse(pom);
@@ -217,7 +215,7 @@ public class Ekran2 : MonoBehaviour {
 		}
 
 		
-		if(OtkljucanoDo>6)
+		if(OtkljucanoDo>5)
 		{
 			Levels.transform.position = new Vector3(-24f,Levels.transform.position.y,Levels.transform.position.z);
 			TackicaLevo.localScale = ManjaTackica;

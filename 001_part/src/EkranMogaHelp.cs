@@ -8,7 +8,7 @@ public class EkranMogaHelp : MonoBehaviour
 	{
 		// Marks this help screen as the active gamepad screen, number 18.
 		MogaPrvaScena.MogaAktivanEkran = 18;
-		if (MogaGlavnaScena.mogaPro) // ako je pritisnuo da nastavi sa PRO verzijom
+		if (MogaPrvaScena.mogaPro) // ako je pritisnuo da nastavi sa PRO verzijom
 		{
 			gameObject.renderer.material.mainTexture = Resources.Load("MogaPro") as Texture;
 		}

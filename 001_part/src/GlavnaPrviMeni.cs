@@ -55,6 +55,12 @@ public class GlavnaPrviMeni : MonoBehaviour {
 			PozadinskaPrvi.volume = 1;
 		}
 		
+		//Zvuci ok
+		if(!PlayerPrefs.HasKey("Sounds"))
+		{
+			PlayerPrefs.SetInt("Sounds", 1); //Setuj na ON
+		}
+		
 		
 		if(PlayerPrefs.HasKey("PaljenjePoRedu"))
 		{

@@ -15,7 +15,7 @@ public class JeziciEkran : MonoBehaviour {
 	//Jezik1 ... Jezik16
 	string[] Jezici = new string[] {"engleski", "francuski", "ruski", "nemacki", "spanski", "portugalski",
 									"arapski", "tajlandski", "grcki", "turski", "italijanski", "indonezanski", "srpski",
-									"hrvatski", "vijetnamski", "malezijski"};	
+									"hrvatski", "vietnamski", "malezijski"};	
 	
 	
 	void Awake()
