@@ -2,9 +2,154 @@ using UnityEngine;
 
 /// <summary>
 /// The death screen ("UmreoEkran"). PotvrdjenaSmrt is true once the player has given up the
-/// level, and chooses the failed-level path in HighscoreEkran and FacebookLike.
+/// level, and chooses the failed-level path in HighscoreEkran and FacebookLike; PomerajBrusa
+/// clears it when a level starts. The game stands still while the screen shows. Its sub-dialogs,
+/// children whose scripts forward the gamepad's choice here, are the continue menu (index 2,
+/// where it opens), the offer to watch a video (3), the offline notice (4) and the no-video
+/// notice (5). Continue and watching ask Komunikacija for a revive (Ozivi 1: AdColony first);
+/// Kupio closes the screen and play goes on, OtkazaoKupovinu offers the video again. Ending the
+/// game confirms the death and opens the score screen.
 /// </summary>
 public class UmreoSkripta : MonoBehaviour {
 
 	public static bool PotvrdjenaSmrt;
+
+	public GameObject ZvukGame;
+	public GameObject ContinueEkran, GledajVideoEkran, NijeOnlineEkran, NemaOglasaEkran;
+	public GameObject HighscoreEkran;
+
+	GameObject KomunikacijaGame;
+	string rez = string.Empty;
+
+	void OnEnable()
+	{
+		transform.position = new Vector3(Camera.main.transform.position.x, transform.position.y, transform.position.z);
+		KomunikacijaGame = GameObject.Find("Komunikacija");
+		Time.timeScale = 0;
+		Prikazi(ContinueEkran);
+	}
+
+	/// <summary>
+	/// Shows one sub-dialog; its OnEnable takes the gamepad's screen index.
+	/// </summary>
+	void Prikazi(GameObject ekran)
+	{
+		ContinueEkran.SetActive(false);
+		GledajVideoEkran.SetActive(false);
+		NijeOnlineEkran.SetActive(false);
+		NemaOglasaEkran.SetActive(false);
+		ekran.SetActive(true);
+	}
+
+	void Update ()
+	{
+		// Back closes the offer or a notice, as B does on the gamepad; the continue menu ignores it.
+		if(Input.GetKeyUp(KeyCode.Escape) && !ContinueEkran.activeSelf)
+			Prikazi(ContinueEkran);
+
+		if(Input.GetMouseButtonDown(0))
+		{
+			rez = RaycastFunct(Input.mousePosition);
+			if(rez.StartsWith("Umro"))
+				AnimateButton(GameObject.Find(rez), 1);
+		}
+		else if(Input.GetMouseButtonUp(0) && rez.StartsWith("Umro"))
+		{
+			AnimateButton(GameObject.Find(rez), 2);
+			if(rez == RaycastFunct(Input.mousePosition))
+			{
+				if(rez == "UmroContinueDugme")
+					MogaContinue();
+				else if(rez == "UmroEndGameDugme")
+					MogaEndGame();
+				else if(rez == "UmroGledajVideoDugme")
+					MogaGledajVideoDaDobijesZivot();
+				else if(rez == "UmroNeGledajVideoDugme")
+					MogaNeGledajVideo();
+				else if(rez == "UmroOkNijeOnlineDugme")
+					MogaOkNijeOnline();
+				else if(rez == "UmroOkNemaOglasaDugme")
+					MogaOkNemaVideoOglasa();
+			}
+			rez = string.Empty;
+		}
+	}
+
+	public void Kupio()
+	{
+		Time.timeScale = 1;
+		MogaGlavnaScena.MogaAktivanEkran = -1;
+		gameObject.SetActive(false);
+	}
+
+	public void OtkazaoKupovinu()
+	{
+		Prikazi(GledajVideoEkran);
+	}
+
+	public void NijeOnline()
+	{
+		Prikazi(NijeOnlineEkran);
+	}
+
+	public void NemaOglase()
+	{
+		Prikazi(NemaOglasaEkran);
+	}
+
+	void MogaContinue()
+	{
+		KomunikacijaGame.SendMessage("Ozivi", 1);
+	}
+
+	void MogaEndGame()
+	{
+		PotvrdjenaSmrt = true;
+		gameObject.SetActive(false);
+		HighscoreEkran.SetActive(true);
+	}
+
+	void MogaGledajVideoDaDobijesZivot()
+	{
+		KomunikacijaGame.SendMessage("Ozivi", 1);
+	}
+
+	void MogaNeGledajVideo()
+	{
+		Prikazi(ContinueEkran);
+	}
+
+	void MogaOkNijeOnline()
+	{
+		Prikazi(ContinueEkran);
+	}
+
+	void MogaOkNemaVideoOglasa()
+	{
+		Prikazi(ContinueEkran);
+	}
+
+	private string RaycastFunct(Vector3 tach)
+	{
+		RaycastHit hit;
+		Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		if(Physics.Raycast(ray, out hit, 70))
+			return hit.transform.name;
+		return string.Empty;
+	}
+
+	private void AnimateButton(GameObject btn, int Onoff)
+	{
+		if(Onoff == 1)
+		{
+			ZvukGame.SendMessage("PustiZvuk", 1);
+			btn.animation["DugmeScaleUp"].speed = 1;
+		}
+		else
+		{
+			btn.animation["DugmeScaleUp"].speed = -1;
+			btn.animation["DugmeScaleUp"].normalizedTime = 1;
+		}
+		btn.animation.Play("DugmeScaleUp");
+	}
 }

@@ -1,0 +1,98 @@
+using UnityEngine;
+
+/// <summary>
+/// The tweet prompt, index 11 in MogaGlavnaScena.MogaEkrani (its child TweetMoga sends the
+/// gamepad's choice here). Tweeting writes "tvitovano", so HighscoreEkran does not ask again.
+/// Every way out goes on to the failed-level screen when the death was confirmed, otherwise to
+/// the level-passed screen, as FacebookLike does.
+/// </summary>
+public class TweetEkran : MonoBehaviour {
+
+	public GameObject ZvukGame;
+	public GameObject NijeProsaoEkran;
+	public GameObject ProsaoEkran;
+
+	GameObject KomunikacijaGame;
+	string rez = string.Empty;
+
+	void OnEnable()
+	{
+		transform.position = new Vector3(Camera.main.transform.position.x, transform.position.y, transform.position.z);
+		KomunikacijaGame = GameObject.Find("Komunikacija");
+		MogaGlavnaScena.MogaAktivanEkran = 11;
+	}
+
+	void Update ()
+	{
+		if(Input.GetMouseButtonDown(0))
+		{
+			rez = RaycastFunct(Input.mousePosition);
+			if(rez.StartsWith("Tweet"))
+				AnimateButton(GameObject.Find(rez), 1);
+		}
+		else if(Input.GetMouseButtonUp(0) && rez.StartsWith("Tweet"))
+		{
+			AnimateButton(GameObject.Find(rez), 2);
+			if(rez == RaycastFunct(Input.mousePosition))
+			{
+				if(rez == "TweetDugme")
+					MogaTweet();
+				else if(rez == "TweetNoTnxDugme")
+					MogaNoTnx();
+				else if(rez == "TweetxDugme")
+					MogaBack();
+			}
+			rez = string.Empty;
+		}
+	}
+
+	void MogaTweet()
+	{
+		KomunikacijaGame.SendMessage("Tweet");
+		PlayerPrefs.SetString("tvitovano", "a");
+		Dalje();
+	}
+
+	void MogaNoTnx()
+	{
+		Dalje();
+	}
+
+	void MogaBack()
+	{
+		Dalje();
+	}
+
+	void Dalje()
+	{
+		if(UmreoSkripta.PotvrdjenaSmrt)
+			NijeProsaoEkran.SetActive(true);
+		else
+			ProsaoEkran.SetActive(true);
+		gameObject.SetActive(false);
+	}
+
+	private string RaycastFunct(Vector3 tach)
+	{
+		RaycastHit hit;
+		Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
+		if(Physics.Raycast(ray, out hit, 70))
+			return hit.transform.name;
+		return string.Empty;
+	}
+
+	private void AnimateButton(GameObject btn, int Onoff)
+	{
+		if(Onoff == 1)
+		{
+			ZvukGame.SendMessage("PustiZvuk", 1);
+			btn.animation["DugmeScaleUp"].speed = 1;
+		}
+		else
+		{
+			btn.animation["DugmeScaleUp"].speed = -1;
+			btn.animation["DugmeScaleUp"].normalizedTime = 1;
+		}
+		btn.animation.Play("DugmeScaleUp");
+	}
+}
