@@ -2,97 +2,17 @@ using UnityEngine;
 
 /// <summary>
 /// The rate prompt, index 12 in MogaGlavnaScena.MogaEkrani (its child RateMoga sends the
-/// gamepad's choice here). Rating writes "rejtovano", so HighscoreEkran does not ask again.
-/// Every way out goes on to the failed-level screen when the death was confirmed, otherwise to
-/// the level-passed screen, as FacebookLike does.
+/// gamepad's choice here). Built as TweetEkran: rating calls Komunikacija's Rate and writes
+/// "rejtovano", so HighscoreEkran does not ask again.
 /// </summary>
-public class RateEkran : MonoBehaviour {
+public class RateEkran : TweetEkran {
 
-	public GameObject ZvukGame;
-	public GameObject NijeProsaoEkran;
-	public GameObject ProsaoEkran;
-
-	GameObject KomunikacijaGame;
-	string rez = string.Empty;
-
-	void OnEnable()
-	{
-		transform.position = new Vector3(Camera.main.transform.position.x, transform.position.y, transform.position.z);
-		KomunikacijaGame = GameObject.Find("Komunikacija");
-		MogaGlavnaScena.MogaAktivanEkran = 12;
-	}
-
-	void Update ()
-	{
-		if(Input.GetMouseButtonDown(0))
-		{
-			rez = RaycastFunct(Input.mousePosition);
-			if(rez.StartsWith("Rate"))
-				AnimateButton(GameObject.Find(rez), 1);
-		}
-		else if(Input.GetMouseButtonUp(0) && rez.StartsWith("Rate"))
-		{
-			AnimateButton(GameObject.Find(rez), 2);
-			if(rez == RaycastFunct(Input.mousePosition))
-			{
-				if(rez == "RateDugme")
-					MogaRate();
-				else if(rez == "RateNoTnxDugme")
-					MogaNoTnx();
-				else if(rez == "RatexDugme")
-					MogaBack();
-			}
-			rez = string.Empty;
-		}
-	}
+	protected override string Ime { get { return "Rate"; } }
+	protected override string Kljuc { get { return "rejtovano"; } }
+	protected override int Indeks { get { return 12; } }
 
 	void MogaRate()
 	{
-		KomunikacijaGame.SendMessage("Rate");
-		PlayerPrefs.SetString("rejtovano", "a");
-		Dalje();
-	}
-
-	void MogaNoTnx()
-	{
-		Dalje();
-	}
-
-	void MogaBack()
-	{
-		Dalje();
-	}
-
-	void Dalje()
-	{
-		if(UmreoSkripta.PotvrdjenaSmrt)
-			NijeProsaoEkran.SetActive(true);
-		else
-			ProsaoEkran.SetActive(true);
-		gameObject.SetActive(false);
-	}
-
-	private string RaycastFunct(Vector3 tach)
-	{
-		RaycastHit hit;
-		Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-		if(Physics.Raycast(ray, out hit, 70))
-			return hit.transform.name;
-		return string.Empty;
-	}
-
-	private void AnimateButton(GameObject btn, int Onoff)
-	{
-		if(Onoff == 1)
-		{
-			ZvukGame.SendMessage("PustiZvuk", 1);
-			btn.animation["DugmeScaleUp"].speed = 1;
-		}
-		else
-		{
-			btn.animation["DugmeScaleUp"].speed = -1;
-			btn.animation["DugmeScaleUp"].normalizedTime = 1;
-		}
-		btn.animation.Play("DugmeScaleUp");
+		MogaTweet();
 	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The tweet prompt, index 11 in MogaGlavnaScena.MogaEkrani (its child TweetMoga sends the
 /// gamepad's choice here). Tweeting writes "tvitovano", so HighscoreEkran does not ask again.
 /// Every way out goes on to the failed-level screen when the death was confirmed, otherwise to
-/// the level-passed screen, as FacebookLike does.
+/// the level-passed screen, as FacebookLike does. RateEkran is the same screen for rating.
 /// </summary>
 public class TweetEkran : MonoBehaviour {
 
@@ -15,11 +15,15 @@ public class TweetEkran : MonoBehaviour {
 	GameObject KomunikacijaGame;
 	string rez = string.Empty;
 
+	protected virtual string Ime { get { return "Tweet"; } } // poruka Komunikaciji i pocetak imena dugmica
+	protected virtual string Kljuc { get { return "tvitovano"; } }
+	protected virtual int Indeks { get { return 11; } }
+
 	void OnEnable()
 	{
 		transform.position = new Vector3(Camera.main.transform.position.x, transform.position.y, transform.position.z);
 		KomunikacijaGame = GameObject.Find("Komunikacija");
-		MogaGlavnaScena.MogaAktivanEkran = 11;
+		MogaGlavnaScena.MogaAktivanEkran = Indeks;
 	}
 
 	void Update ()
@@ -27,29 +31,29 @@ public class TweetEkran : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{
 			rez = RaycastFunct(Input.mousePosition);
-			if(rez.StartsWith("Tweet"))
+			if(rez.StartsWith(Ime))
 				AnimateButton(GameObject.Find(rez), 1);
 		}
-		else if(Input.GetMouseButtonUp(0) && rez.StartsWith("Tweet"))
+		else if(Input.GetMouseButtonUp(0) && rez.StartsWith(Ime))
 		{
 			AnimateButton(GameObject.Find(rez), 2);
 			if(rez == RaycastFunct(Input.mousePosition))
 			{
-				if(rez == "TweetDugme")
+				if(rez == Ime + "Dugme")
 					MogaTweet();
-				else if(rez == "TweetNoTnxDugme")
+				else if(rez == Ime + "NoTnxDugme")
 					MogaNoTnx();
-				else if(rez == "TweetxDugme")
+				else if(rez == Ime + "xDugme")
 					MogaBack();
 			}
 			rez = string.Empty;
 		}
 	}
 
-	void MogaTweet()
+	protected void MogaTweet()
 	{
-		KomunikacijaGame.SendMessage("Tweet");
-		PlayerPrefs.SetString("tvitovano", "a");
+		KomunikacijaGame.SendMessage(Ime);
+		PlayerPrefs.SetString(Kljuc, "a");
 		Dalje();
 	}
 
