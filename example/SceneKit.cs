@@ -45,6 +45,16 @@ public static partial class Scenes
 		return cam;
 	}
 
+	/// <summary>A screen's gamepad child (its *Moga script) with n highlights, off at first.</summary>
+	public static GameObject Moga<T>(GameObject ekran, int n) where T : Component
+	{
+		T moga = Script<T>(typeof(T).Name, ekran);
+		GameObject[] dugmici = new GameObject[n];
+		for (int i = 0; i < n; i++) { dugmici[i] = Obj("Moga" + i, moga.gameObject); dugmici[i].SetActive(false); }
+		typeof(T).GetField("MogaDugmici").SetValue(moga, dugmici);
+		return moga.gameObject;
+	}
+
 	/// <summary>Every public field of the script still unset gets a child object named as the
 	/// field (GameObject, Transform, TextMesh, AudioSource, Renderer; arrays are left alone).</summary>
 	public static T Fill<T>(T script) where T : Component

@@ -146,10 +146,11 @@ namespace UnityEngine
 
 		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
+		/// <summary>Behaviours enabled during the pass wait for the next frame's, as in Unity.</summary>
 		static void Each(string message)
 		{
-			foreach (MonoBehaviour b in behaviours.ToArray())
-				if (b.started && Runs(b)) CallMessage(b, message);
+			foreach (MonoBehaviour b in behaviours.FindAll(x => x.started && Runs(x)))
+				if (Runs(b)) CallMessage(b, message);
 		}
 
 		/// <summary>OnApplicationPause(paused) to every active behaviour, as the phone sends it.</summary>
@@ -225,6 +226,13 @@ namespace UnityEngine
 			return found;
 		}
 
+		/// <summary>As in Unity, an exception in a script's message or coroutine is logged
+		/// ("Exception: ...") and the frame goes on.</summary>
+		internal static void LogException(Exception e)
+		{
+			Log.Add("Exception: " + e.GetType().Name + ": " + e.Message + " at " + (e.StackTrace ?? "").Trim().Split('\n')[0]);
+		}
+
 		/// <summary>Calls a message method; one declared IEnumerator starts as a coroutine.</summary>
 		internal static void Invoke(MonoBehaviour b, MethodInfo m, object value)
 		{
@@ -233,7 +241,7 @@ namespace UnityEngine
 				: new object[] { value ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
 			object result;
 			try { result = m.Invoke(b, args); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			catch (TargetInvocationException e) { LogException(e.InnerException); return; }
 			IEnumerator routine = result as IEnumerator;
 			if (routine != null) b.StartCoroutine(routine);
 		}
@@ -339,7 +347,10 @@ namespace UnityEngine
 
 		internal void Advance()
 		{
-			if (!routine.MoveNext()) { done = true; return; }
+			bool more;
+			try { more = routine.MoveNext(); }
+			catch (Exception e) { Host.LogException(e); more = false; }
+			if (!more) { done = true; return; }
 			WaitForSeconds wait = routine.Current as WaitForSeconds;
 			resumeFrame = Host.frameCount + 1;
 			resumeTime = wait == null ? float.NegativeInfinity : Time.time + wait.seconds;
