@@ -16,7 +16,7 @@ public class EventHubTests
 	[Fact]
 	public void ListenerIsSubscribedOnlyWhileEnabled()
 	{
-		Host.Reset();
+		Game.Reset();
 		int before = Subscribers();
 		GameObject hub = new GameObject("Manager");
 		hub.AddComponent<Manager>();

@@ -9,8 +9,7 @@ public class IntroScenesTests
 {
 	static void Open(string scene)
 	{
-		Host.Reset();
-		Scenes.RegisterAll();
+		Game.Reset();
 		Host.LoadScene(scene);
 		Host.Step();
 	}
@@ -61,8 +60,7 @@ public class IntroScenesTests
 	[Fact]
 	public void AtlasesMapTheirTileOntoTheQuadAndTheHatFollowsTheDate()
 	{
-		Host.Reset();
-		Scenes.RegisterAll();
+		Game.Reset();
 		Host.LoadScene(0);
 		Component[] atlases = { Host.FindAny("Kockica").GetComponent<Atlas>(), Host.FindAny("NarandzastaPoz").GetComponent<Atlas1>(),
 			Host.FindAny("Finalna").GetComponent<AtlasZaLogoe>(), Host.FindAny("Kapa").GetComponent<AtlasZaKape>() };

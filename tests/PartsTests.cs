@@ -15,7 +15,7 @@ public class PartsTests
 	[Fact]
 	public void ArabicTextIsShapedAndOrderedForDisplay()
 	{
-		Host.Reset();
+		Game.Reset();
 		TextMesh mesh3d = new GameObject("Tekst3d").AddComponent<TextMesh>();
 		mesh3d.gameObject.AddComponent<Fix3dTextCS>().text = Salam;
 		TextMesh latin = new GameObject("Latin").AddComponent<TextMesh>();
@@ -37,7 +37,7 @@ public class PartsTests
 	[Fact]
 	public void BinderDoesNothingOffAnIPhone()
 	{
-		Host.Reset();
+		Game.Reset();
 		foreach (MethodInfo m in typeof(Binder).GetMethods(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly))
 			m.Invoke(null, Array.ConvertAll(m.GetParameters(), p => p.ParameterType == typeof(int) ? (object)1 : "x"));
 		Assert.Empty(Host.Log);
