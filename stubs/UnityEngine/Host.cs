@@ -47,6 +47,7 @@ namespace UnityEngine
 			Platform = RuntimePlatform.Android; SystemMemorySize = 1024;
 			Time.Reset(); Input.Reset(); Random.Reset();
 			Application.loadedLevelName = string.Empty;
+			Resources.loaded.Clear();
 			PlayerPrefs.Reset(prefsPath);
 			UnityAds.HostReset(); AdColony.HostReset(); Moga_Input.HostReset();
 		}

@@ -114,7 +114,7 @@ namespace UnityEngine
 	/// empty GameObject templates; null when absent.</summary>
 	public static class Resources
 	{
-		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+		internal static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
 		public static Object Load(string path)
 		{
