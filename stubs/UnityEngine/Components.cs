@@ -128,7 +128,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1f;
-		public bool loop;
 		/// <summary>How many times Play was called (the host reads it).</summary>
 		public int playCount;
 		public bool isPlaying { get; private set; }
@@ -188,10 +187,8 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool Play() { return played.Count > 0 && Play(played[played.Count - 1]); }
 		public void Stop() { foreach (AnimationState s in states.Values) s.enabled = false; }
 		public void Stop(string clip) { this[clip].enabled = false; }
-		public bool IsPlaying(string clip) { return this[clip].enabled; }
 		public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.enabled) return true; return false; } }
 
 		internal override void CopyFrom(Component source, Dictionary<Object, Object> map)

@@ -32,7 +32,6 @@ namespace UnityEngine
 		public static bool QuitRequested { get; internal set; }
 		public static RuntimePlatform Platform = RuntimePlatform.Android;
 		public static int SystemMemorySize = 1024;
-		public static int FrameCount { get { return frameCount; } }
 
 		/// <summary>Empties the scene, the log, input, time, prefs (kept in prefsPath, else a temporary file)
 		/// and the outside stand-ins, so that a run starts as on a new install.</summary>
@@ -366,8 +365,5 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get; internal set; }
-	}
+	public class AsyncOperation : YieldInstruction { }
 }

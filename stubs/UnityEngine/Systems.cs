@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
-		public static float fixedDeltaTime { get { return Host.FrameTime; } }
 
 		internal static void Advance()
 		{
@@ -53,7 +52,7 @@ namespace UnityEngine
 			up = phase == TouchPhase.Ended;
 			held = phase != TouchPhase.Ended;
 			touching = true;
-			touch = new Touch { fingerId = 0, position = new Vector2(screen.x, screen.y), phase = phase };
+			touch = new Touch { position = new Vector2(screen.x, screen.y), phase = phase };
 		}
 
 		internal static void EndFrame()
@@ -135,7 +134,7 @@ namespace UnityEngine
 			return asset;
 		}
 
-		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}
 
 	/// <summary>Kept in a file: $UNITY_PLAYERPREFS, else PlayerPrefs.txt in the user's local data.
@@ -196,7 +195,6 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, string.Empty); }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 
 		public static int GetInt(string key, int defaultValue)
 		{

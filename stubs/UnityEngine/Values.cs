@@ -22,7 +22,6 @@ namespace UnityEngine
 
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
@@ -50,7 +49,6 @@ namespace UnityEngine
 
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 	}
 
 	public struct Quaternion
@@ -59,13 +57,6 @@ namespace UnityEngine
 
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
-
-		/// <summary>Turn about the y axis by that many degrees (0 faces +x, 180 faces -x).</summary>
-		public static Quaternion Euler(float x, float y, float z)
-		{
-			double h = y * Math.PI / 360.0;
-			return new Quaternion(0, (float)Math.Round(Math.Sin(h), 6), 0, (float)Math.Round(Math.Cos(h), 6));
-		}
 
 		public static Vector3 operator *(Quaternion q, Vector3 v)
 		{
@@ -103,7 +94,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; internal set; }
 		public Vector2 position { get; internal set; }
 		public TouchPhase phase { get; internal set; }
 	}
@@ -123,7 +113,6 @@ namespace UnityEngine
 
 		/// <summary>Upper bound exclusive, as in Unity's int overload.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
 		internal static void Reset() { source = new System.Random(1); }
 	}
 
@@ -134,7 +123,6 @@ namespace UnityEngine
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public enum KeyCode
