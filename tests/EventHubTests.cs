@@ -30,5 +30,14 @@ public class EventHubTests
 		UnityEngine.Object.Destroy(listener);
 		Host.Step();
 		Assert.Equal(before, Subscribers());
+
+		string heard = null;
+		Action<string> uho = l => heard = l;
+		hub.GetComponent<Manager>().nasaFunkcija("meni");
+		Manager.nasaFunkcijaEvent += uho;
+		hub.GetComponent<Manager>().nasaFunkcija("nivo");
+		Manager.nasaFunkcijaEvent -= uho;
+		Assert.Equal("nivo", heard);
+		Game.AssertCleanLog();
 	}
 }

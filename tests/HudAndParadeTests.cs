@@ -29,10 +29,13 @@ public class HudAndParadeTests
 
 	// Job 24
 	[Fact]
-	public void DraggedHudButtonMovesAndItsPositionIsSaved()
+	public void DraggedHudButtonMovesAndItsPositionIsSavedAndKeptOnTheNextLevel()
 	{
 		Game.Reset();
+		PlayerPrefs.SetInt("booster1", 2);
 		OpenEditor();
+		DragTo("DugmeBoosterHeal", Host.PointOf("DugmeBoosterHeal") + new Vector3(0, 2, 0));
+		Assert.Equal(2, PlayerPrefs.GetInt("booster1"));
 		Transform pucaj = GameObject.Find("DugmePucaj").transform;
 		Vector3 to = pucaj.position + new Vector3(-5, 3, 0);
 		DragTo("DugmePucaj", to);
@@ -41,12 +44,17 @@ public class HudAndParadeTests
 		Assert.Equal(new Vector3(-7.5f, 3, 0), pucaj.localPosition);
 		Assert.Equal(-7.5f, PlayerPrefs.GetFloat("SirinaDugmePucaj"));
 		Assert.Equal(3f, PlayerPrefs.GetFloat("VisinaDugmePucaj"));
+
+		Host.LoadScene("Glavna2");
+		Host.Step(3);
+		Assert.Equal(new Vector3(-7.5f, 3, 0), GameObject.Find("DugmePucaj").transform.localPosition);
 		Game.AssertCleanLog();
 	}
 
-	// Job 24: OK never moves (and saves no key of its own); a button dragged off the screen stops at the top.
+	// Job 24: OK and the pause button never move (nor save a key); a button dragged off the screen
+	// stops at the top; OK closes the editor and play goes on.
 	[Fact]
-	public void OkStaysAndAButtonStopsAtTheTop()
+	public void OkAndPauseStayAButtonStopsAtTheTopAndOkResumes()
 	{
 		Game.Reset();
 		OpenEditor();
@@ -55,12 +63,19 @@ public class HudAndParadeTests
 		Assert.Equal(8f, levo.position.y);
 		Assert.Equal(15f, PlayerPrefs.GetFloat("VisinaDugmeLevo"));
 
-		Transform ok = GameObject.Find("OK").transform;
-		Vector3 okBefore = ok.position;
-		DragTo("OK", okBefore + new Vector3(3, 0, 0));
-		Assert.Equal(okBefore, ok.position);
-		Assert.False(PlayerPrefs.HasKey("SirinaOK"));
+		foreach (string name in new[] { "PauzaDugme6", "OK" })
+		{
+			Transform t = GameObject.Find(name).transform;
+			Vector3 before = t.position;
+			DragTo(name, before + new Vector3(-3, 0, 0));
+			Assert.Equal(before, t.position);
+			Assert.False(PlayerPrefs.HasKey("Sirina" + name));
+		}
 		Assert.Equal(15f, PlayerPrefs.GetFloat("VisinaDugmeLevo"));
+		Assert.False(Game.Active("PodesavanjeDugmica"));
+		Assert.Equal(1f, Time.timeScale);
+		Host.Key(KeyCode.Escape);
+		Assert.True(Game.Active("PauseMenu"));
 		Game.AssertCleanLog();
 	}
 

@@ -105,20 +105,20 @@ public class MenuDialogsTests
 		Game.AssertCleanLog();
 	}
 
-	// Job 7: with no language stored the localiser asks the system's once; its answer then
-	// localises Settings and picks its flag on the next launch.
+	// Job 7: with no language stored the localiser asks the system's once; its answer localises
+	// Settings (Arabic shaped for display) at once and picks its flag.
 	[Fact]
 	public void SystemLanguageIsAskedForOnceAndUsedUntilOneIsChosen()
 	{
 		Game.Load("PrvaScena");
 		Assert.Contains("KojiJezikEclipse", Host.ActivityCalls);
-		Answer("JezikIzSistemaJe", "nemacki");
+		Answer("JezikIzSistemaJe", "arapski");
+		Host.Tap("Settings");
+		Assert.Equal(ArabicSupport.ArabicFixer.Fix("\u062A\u0633\u062C\u064A\u0644 \u0627\u0644\u062F\u062E\u0648\u0644", true, true), Tekst("googleTekst"));
+		Assert.Same(Resources.Load("flags/7"), Flag());
 		Host.LoadScene("PrvaScena");
 		Host.Step(3);
 		Assert.Single(Host.ActivityCalls, "KojiJezikEclipse");
-		Host.Tap("Settings");
-		Assert.Equal("Anmelden", Tekst("googleTekst"));
-		Assert.Same(Resources.Load("flags/4"), Flag());
 		Game.AssertCleanLog();
 	}
 

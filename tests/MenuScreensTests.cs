@@ -169,6 +169,7 @@ public class MenuScreensTests
 
 		Answer("CloudSaveVraca", "6");
 		AssertPage(2);
+		Assert.Equal(new Color(1, 1, 1, 1), E2.SliciceNivoi[6].renderer.material.color);
 		Game.AssertCleanLog();
 	}
 
@@ -232,9 +233,16 @@ public class MenuScreensTests
 	[Fact]
 	public void PreLevelScreenShowsCountsAsksForABoosterVideoAndStartsTheLevel()
 	{
-		Game.Load("PrvaScena");
+		Launch("OtkljucanoDo", 2);
 		Answer("Online", "da");
-		ToEkran4();
+		Host.Tap("Play");
+		Host.Tap("Level3");
+		Host.Tap("BrusDugme");
+		Host.Key(KeyCode.Escape);
+		Host.Key(KeyCode.Escape);
+		Host.Tap("Level1");
+		Host.Tap("BrusDugme");
+		Assert.Equal(" 1", Host.FindAny("Ekran4").GetComponent<Ekran4>().NivoTekst.text);
 		foreach (string t in new[] { "TextBooster1", "TextBooster2", "TextBooster3" })
 			Assert.Equal("4", Host.FindAny(t).GetComponent<TextMesh>().text);
 		Assert.Equal("5", Host.FindAny("Ekran4").GetComponent<Ekran4>().ZivotiSrce.text);
@@ -250,6 +258,7 @@ public class MenuScreensTests
 		PlayerPrefs.SetInt("BrojZivota", 0);
 		Host.Tap("PlayFinal");
 		Assert.True(Game.Active("NoMoreLivesEkran"));
+		Assert.Equal(2, Calls("ProveriOnline"));
 		Host.Key(KeyCode.Escape);
 		PlayerPrefs.SetInt("BrojZivota", 1);
 		Host.Tap("PlayFinal");

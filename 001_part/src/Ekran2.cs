@@ -212,6 +212,10 @@ public class Ekran2 : MonoBehaviour {
 			{
 				SliciceNivoi[i].renderer.material.color = new Color(0.2f,0.2f,0.2f,1f);
 			}
+			else
+			{
+				SliciceNivoi[i].renderer.material.color = new Color(1f,1f,1f,1f);
+			}
 		}
 
 		

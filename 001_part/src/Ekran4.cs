@@ -29,6 +29,7 @@ public class Ekran4 : MonoBehaviour {
 	private int BrojZivota;
 	public TextMesh ZivotiSrce;
 	public TextMesh NivoTekst;
+	private string NivoTekstOsnova;
 	private System.DateTime DatumPromenljiva;
 	
 	public GameObject EkranPredReklame;
@@ -47,6 +48,10 @@ public class Ekran4 : MonoBehaviour {
 		MogaPrvaScena.MogaAktivanEkran =3;
 		Debug.Log("MogaAktivanEkran = "+MogaPrvaScena.MogaAktivanEkran + "; iz skripte na objektu : "+gameObject.name);
         DatumPromenljiva= System.DateTime.Now;
+		// The level label is built from its own base text on every opening, so it shows the level
+		// just chosen.
+		if(NivoTekstOsnova == null) NivoTekstOsnova = NivoTekst.text;
+		NivoTekst.text = NivoTekstOsnova+" "+PlayerPrefs.GetInt("nivo");
 
 		// First launch only: seeds each power-up with 4 and records today's date, so the reward
 		// screen does not also appear on this first visit.
@@ -113,9 +118,6 @@ public class Ekran4 : MonoBehaviour {
 	/// first-launch seeding.
 	/// </summary>
 	void Start () {
-		int pom = PlayerPrefs.GetInt("nivo");
-		NivoTekst.text = NivoTekst.text+" "+pom;
-		 
 		// With everything unlocked, the power-up counts are reset to 3 each time this object
 		// starts.
 		if(Ekran2.sveotkljucano){
@@ -218,6 +220,7 @@ public class Ekran4 : MonoBehaviour {
 			if(BrojZivota>0){
 				StartCoroutine(UcitajPreloader());
 			}else{
+				KomunikacijaGame.SendMessage("ProveriOnline");
 				NoMoreEkran.SetActive(true);
 			}
 		}
@@ -462,6 +465,7 @@ public class Ekran4 : MonoBehaviour {
 		if(BrojZivota>0){
 			StartCoroutine(UcitajPreloader());
 		}else{
+			KomunikacijaGame.SendMessage("ProveriOnline");
 			NoMoreEkran.SetActive(true);
 		}
 	}

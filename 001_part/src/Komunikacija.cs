@@ -292,6 +292,7 @@ public class Komunikacija : MonoBehaviour {
 
 	void JezikIzSistemaJe(string jezik){
 		PlayerPrefs.SetString ( "JezikIzSistemaJe", jezik) ;
+		if ( PrvaScena ) GameObject.Find ( "XMLParser"). SendMessage ( "Lokalizuj") ;
 	}
 
 	

@@ -40,8 +40,8 @@ public class PodesavanjeDugmica : MonoBehaviour
 		{
 			rez = RaycastFunct(Input.mousePosition);
 			
-			// OK and Pauza never move; OK only writes the PlayerPrefs.
-			if(rez != string.Empty && rez != "OK" && rez != "Pauza")
+			// OK and the pause button never move; OK writes the PlayerPrefs and closes the editor.
+			if(rez != string.Empty && rez != "OK" && rez != "PauzaDugme6")
 			{
 				pomerajSta = rez;
 				
@@ -61,6 +61,11 @@ public class PodesavanjeDugmica : MonoBehaviour
 			{
 				//cuva promenjive
 				PlayerPrefs.Save();
+				// play goes on, as after the pause menu's Resume
+				GameObject.Find("SoundHolder").SendMessage("StartRandom");
+				Time.timeScale = 1;
+				MogaGlavnaScena.MogaAktivanEkran = -1;
+				gameObject.SetActive(false);
 			}
 		}
 		

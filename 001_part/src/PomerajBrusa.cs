@@ -31,7 +31,7 @@ public class PomerajBrusa : MonoBehaviour {
 
 	void Update () {
 		int pravac = smer;
-		for(int i = 0; i < Input.touchCount; i++)
+		for(int i = 0; i < Input.touchCount && Time.timeScale > 0.1f; i++)
 		{
 			RaycastHit hit;
 			if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(i).position), out hit))

@@ -36,6 +36,14 @@ public class Prati : MonoBehaviour
 		// ratio.
 		DugmiciSveLevo.transform.position = new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).x, DugmiciSveLevo.transform.position.y, DugmiciSveLevo.transform.position.z);
 		DugmiciSveDesno.transform.position = new Vector3(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0, 0)).x, DugmiciSveDesno.transform.position.y, DugmiciSveDesno.transform.position.z);
+		// Each HUD button takes the position saved for it in the HUD editor (PodesavanjeDugmica).
+		foreach (GameObject grupa in new GameObject[] { DugmiciSveLevo, DugmiciSveDesno })
+			for (int i = 0; i < grupa.transform.childCount; i++)
+			{
+				Transform dugme = grupa.transform.GetChild(i);
+				if (PlayerPrefs.HasKey("Sirina" + dugme.name))
+					dugme.localPosition = new Vector3(PlayerPrefs.GetFloat("Sirina" + dugme.name), PlayerPrefs.GetFloat("Visina" + dugme.name), dugme.localPosition.z);
+			}
 		// Waits one second before hiding the door object and sending the ad message.
 		yield return new WaitForSeconds (1);
         Vrata.SetActive(false);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using ArabicSupport;
 
 /// <summary>
 /// Localiser: writes the texts that other scripts read from PlayerPrefs (the sign-in texts that
@@ -9,8 +10,8 @@ public class XMLParser : MonoBehaviour {
 
 	void Start()
 	{
-		// With no language stored the system's is asked for; it is stored when the activity answers
-		// (Komunikacija.JezikIzSistemaJe), so English is used until then.
+		// With no language stored the system's is asked for; English is used until the activity
+		// answers (Komunikacija.JezikIzSistemaJe), which stores it and localises again.
 		if(!PlayerPrefs.HasKey("SetovanJezik") && !PlayerPrefs.HasKey("JezikIzSistemaJe"))
 			GameObject.Find("Komunikacija").SendMessage("ProcitajJezikSistema");
 		Lokalizuj();
@@ -28,7 +29,8 @@ public class XMLParser : MonoBehaviour {
 		// A system language that the file does not list falls back to English, as Settings shows
 		// the English flag for it.
 		XmlElement tekstovi = xml.DocumentElement[jezik] ?? xml.DocumentElement["engleski"];
+		// A TextMesh does not join Arabic letters, so those texts are shaped as Fix3dTextCS does.
 		foreach(XmlNode tekst in tekstovi.ChildNodes)
-			PlayerPrefs.SetString(tekst.Name, tekst.InnerText);
+			PlayerPrefs.SetString(tekst.Name, tekstovi.Name == "arapski" ? ArabicFixer.Fix(tekst.InnerText, true, true) : tekst.InnerText);
 	}
 }

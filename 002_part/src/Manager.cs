@@ -17,10 +17,12 @@ public class Manager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Does not raise nasaFunkcijaEvent, so subscribers are never called from here.
+	/// Raises nasaFunkcijaEvent for its subscribers, if it has any.
 	/// </summary>
 	public void nasaFunkcija (string location)
 	{
+		if (nasaFunkcijaEvent != null)
+			nasaFunkcijaEvent(location);
 	}
 	
 }
