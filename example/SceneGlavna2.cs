@@ -11,6 +11,8 @@ public static partial class Scenes
 		Camera cam = MainCamera();
 		GameObject kam = cam.gameObject;
 		kam.transform.position = new Vector3(0, 0, -60);
+		// Prati shakes the camera's parent ("ShakeCam"), so the shake adds to the follow.
+		kam.transform.parent = Obj("KameraTresenje").transform;
 		if (Host.FindAny("AddColonyRenvoriaGame") == null) Script<AdColonyRenvoria>("AddColonyRenvoriaGame");
 		Script<Moga_ControllerManager>("MogaControllerManager");
 		Komunikacija kom = Script<Komunikacija>("Komunikacija");
@@ -50,7 +52,11 @@ public static partial class Scenes
 		pucaj.DugmeBoosterHeal = dHeal; pucaj.DugmeBoosterStit = dStit; pucaj.DugmeBoosterMacevi = dMacevi;
 		GameObject monsteri = pucaj.gameObject;
 		GameObject kutije = Obj("Kutije");
+		// A level sends five monsters (the tutorial's enemy), one every 3 s.
 		InstanciranjeMonstera spawner = Script<InstanciranjeMonstera>("InstanciranjeMonstera");
+		spawner.BrojMonstera = 5;
+		spawner.TatkoNaMonstere = monsteri;
+		spawner.Igrac = brus;
 		spawner.gameObject.SetActive(false);
 		SkriptaZaOruzja oruzja = Script<SkriptaZaOruzja>("InstanciranjeOruzja");
 		oruzja.gameObject.SetActive(false);
@@ -60,16 +66,18 @@ public static partial class Scenes
 		oruzja.TatkoZaKutije = kutije;
 		oruzja.TatkoNaSvi = monsteri;
 		oruzja.Igrac = brus;
-		// One crate per weapon column 0 to 10 (column 0 has weight 0); the child falls and blinks out.
+		// One crate per weapon column 0 to 10 (column 0 has weight 0); the child falls ("Pad") to the
+		// ground at its own slot and blinks out.
 		oruzja.PrefabKutije = new GameObject[11];
 		for (int i = 0; i < 11; i++)
 		{
 			oruzja.PrefabKutije[i] = Host.Prefab("Kutija" + i);
-			Obj("Oruzje" + i, oruzja.PrefabKutije[i]).AddComponent<CekajIDeaktivirajKutiju>();
+			Obj("Oruzje" + i, oruzja.PrefabKutije[i]).AddComponent<CekajIDeaktivirajKutiju>().animation["Pad"].endLocalPosition = new Vector3(0, -4, 0);
 		}
 		MenjanjeOruzjaHud hud = Script<MenjanjeOruzjaHud>("OruzjaHUD", kam, 0, 8.5f, 11);
 		hud.OruzjaHUD = new GameObject[10];
-		for (int i = 0; i < 10; i++) hud.OruzjaHUD[i] = Obj("HUDOruzje" + (i + 1), hud.gameObject);
+		// Only the first entry (the normal weapon) shows until a weapon changes.
+		for (int i = 0; i < 10; i++) { hud.OruzjaHUD[i] = Obj("HUDOruzje" + (i + 1), hud.gameObject); hud.OruzjaHUD[i].SetActive(i == 0); }
 		pucaj.OruzjaHud = hud;
 		PozadinaParalax paralax = Script<PozadinaParalax>("Pozadina", null, 0, 0, 20);
 		paralax.Igrac = brus.transform;
@@ -131,6 +139,7 @@ public static partial class Scenes
 		Obj("TutorialOruzje", tut.tutorialKutija);
 		tut.tutorialNeprijatelj = Host.Prefab("TutorialNeprijatelj");
 		tut.tutorialNeprijatelj.transform.position = new Vector3(0, -4, -39);
+		spawner.PrefabMonstera = tut.tutorialNeprijatelj;
 		tut.DugmeLevo = dLevo; tut.DugmeDesno = dDesno; tut.DugmePucaj = dPucaj; tut.DugmeMenjajOruzja = dMenjaj;
 		tut.DugmeBoosterMacevi = dMacevi; tut.DugmeBoosterStit = dStit; tut.DugmeBoosterHeal = dHeal;
 		tut.DugmeSkipTutorial = skip;
@@ -143,7 +152,8 @@ public static partial class Scenes
 
 		// The death screen and its sub-dialogs (continue, watch a video, offline, no video).
 		UmreoSkripta umreo = Script<UmreoSkripta>("UmreoEkran", null, 0, 0, -52);
-		kom.UmreoEkran = umreo.gameObject;
+		kom.UmreoEkran = pucaj.UmreoEkran = umreo.gameObject;
+		umreo.MonsteriSvi = monsteri;
 		umreo.ZvukGame = zvuk;
 		umreo.ContinueEkran = Script<MeniSkriptaZaMogu>("ContinueEkran", umreo.gameObject).gameObject;
 		Button("UmroContinueDugme", umreo.ContinueEkran, -4, -3, 4, 1.5f);
@@ -162,7 +172,7 @@ public static partial class Scenes
 
 		// End of level: score, then the like, tweet and rate prompts, then passed or failed.
 		HighscoreEkran high = Script<HighscoreEkran>("HighscoreEkran", null, 0, 0, -52);
-		umreo.HighscoreEkran = high.gameObject;
+		umreo.HighscoreEkran = pucaj.HighscoreEkran = high.gameObject;
 		high.ZvukGame = zvuk;
 		high.Brus = brus;
 		high.MonsteriSvi = monsteri;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -7,11 +8,23 @@ public class EndOfLevelTests
 {
 	const string ZonaContinue = "YOUR_ZONE_ID_CONTINUE";
 
-	static void Die()
+	static void Die() { GameSceneTests.Die(); }
+
+	/// <summary>The energy left after each monster that reached the player, as the game logged it.</summary>
+	static List<int> Hits()
 	{
-		Host.FindAny("UmreoEkran").SetActive(true);
-		Host.Step();
+		return Host.Log.FindAll(l => l.Contains("energija: ")).ConvertAll(l => int.Parse(l.Substring(l.LastIndexOf(' ') + 1)));
 	}
+
+	/// <summary>Steps until the next monster reaches the player; the energy he has left.</summary>
+	static int NextHit()
+	{
+		int bilo = Hits().Count;
+		for (int i = 0; i < 60 * 20 && Hits().Count == bilo; i++) Host.Step();
+		return Hits()[bilo];
+	}
+
+	static float Distance() { return GameObject.Find("Monsteri").transform.GetChild(0).position.x - GameObject.Find("Brus").transform.position.x; }
 
 	static void Answer(string method, string arg)
 	{
@@ -31,7 +44,7 @@ public class EndOfLevelTests
 			Die();
 			Host.Tap("UmroEndGameDugme");
 		}
-		else Host.FindAny("HighscoreEkran").SetActive(true);
+		else GameSceneTests.Pass();
 		Host.Wait(2);
 		Host.Tap("ContinueDugme");
 		Host.Step();
@@ -42,11 +55,14 @@ public class EndOfLevelTests
 	public void DeathRevivesByVideoThenEndsIntoScoreAndFailedScreen()
 	{
 		GameSceneTests.Open(3);
-		PlayerPrefs.SetInt("highscore", 345);
 		PlayerPrefs.SetInt("OtkljucanoDo", 4);
+		GameObject.Find("InstanciranjeMonstera").GetComponent<InstanciranjeMonstera>().BrojMonstera = 9;
 		Answer("Online", "da");
 		AdColony.HostSetZoneAvailable(ZonaContinue, true);
+		Host.Tap("DugmePucaj");
 		Die();
+		Assert.Equal(new[] { 75, 50, 25, 0 }, Hits());
+		Assert.False(Prati.ziiivje);
 		Assert.Equal(0, Time.timeScale);
 		Host.Tap("UmroContinueDugme");
 		Assert.Equal(0, MusicVolume());
@@ -56,13 +72,15 @@ public class EndOfLevelTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, MusicVolume());
 		Assert.False(UmreoSkripta.PotvrdjenaSmrt);
+		Assert.True(Prati.ziiivje);
 
 		Die();
+		Assert.Equal(new[] { 75, 50, 25, 0 }, Hits().GetRange(4, 4));
 		Host.Tap("UmroEndGameDugme");
 		Assert.True(UmreoSkripta.PotvrdjenaSmrt);
 		Assert.False(Game.Active("Brus"));
 		Host.Wait(2);
-		Assert.Equal("345", GameObject.Find("Score").GetComponent<TextMesh>().text);
+		Assert.Equal("100", GameObject.Find("Score").GetComponent<TextMesh>().text);
 		Host.Tap("ContinueDugme");
 		Assert.True(Game.Active("UmreoSigurnoEkran"));
 		Assert.Equal(1, PlayerPrefs.GetInt("brojPrikazivanja"));
@@ -133,6 +151,51 @@ public class EndOfLevelTests
 		Host.Step();
 		Assert.True(Game.Active("Ekran4"));
 		Assert.Equal(new[] { 2, 8 }, new[] { PlayerPrefs.GetInt("nivo"), PlayerPrefs.GetInt("OtkljucanoDo") });
+		Game.AssertCleanLog();
+	}
+
+	// 22: heal gives back full energy, the shield keeps it for 5 s, the swords kill the monsters
+	// within 5 units only.
+	[Fact]
+	public void BoostersHealShieldAndKill()
+	{
+		GameSceneTests.Open(1);
+		Assert.Equal(75, NextHit());
+		Host.Tap("DugmeBoosterHeal");
+		Assert.Equal(75, NextHit());
+		Host.Tap("DugmeBoosterStit");
+		Assert.Equal(75, NextHit());
+		Assert.Equal(50, NextHit());
+		while (Distance() > 5.5f) Host.Step();
+		Host.Tap("DugmeBoosterMacevi");
+		Assert.Equal(1, GameObject.Find("Monsteri").transform.childCount);
+		while (Distance() > 5) Host.Step();
+		Host.Tap("DugmeBoosterMacevi");
+		Assert.Contains("Ubijen monster, rezultat: 100", Host.Log);
+		Assert.True(Game.Active("HighscoreEkran"));
+		Game.AssertCleanLog();
+	}
+
+	// 22: the level's end writes its score as "highscore" and publishes it; a pass marks the level
+	// with it unless a higher mark is stored; a death given up leaves the mark alone.
+	[Fact]
+	public void LevelEndWritesScoreAndMark()
+	{
+		foreach (int stored in new[] { 0, 900 })
+		{
+			GameSceneTests.Open(2);
+			if (stored > 0) PlayerPrefs.SetInt("highscoreNivo2", stored);
+			GameSceneTests.Pass();
+			Assert.Equal(new[] { 500, System.Math.Max(500, stored) }, new[] { PlayerPrefs.GetInt("highscore"), PlayerPrefs.GetInt("highscoreNivo2") });
+			Assert.Contains("PublishScore(500)", Host.ActivityCalls);
+		}
+		GameSceneTests.Open(2);
+		Host.Tap("DugmePucaj");
+		Die();
+		Host.Tap("UmroEndGameDugme");
+		Assert.Equal(100, PlayerPrefs.GetInt("highscore"));
+		Assert.False(PlayerPrefs.HasKey("highscoreNivo2"));
+		Assert.Contains("PublishScore(100)", Host.ActivityCalls);
 		Game.AssertCleanLog();
 	}
 }

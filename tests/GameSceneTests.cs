@@ -28,6 +28,31 @@ public class GameSceneTests
 		Host.Release(Host.PointOf(button));
 	}
 
+	/// <summary>No monsters in this level (a test of something else): the spawner off, those sent gone.</summary>
+	static void Calm()
+	{
+		GameObject.Find("InstanciranjeMonstera").SetActive(false);
+		Transform monsteri = GameObject.Find("Monsteri").transform;
+		for (int i = 0; i < monsteri.childCount; i++) Object.Destroy(monsteri.GetChild(i).gameObject);
+		Host.Step();
+	}
+
+	/// <summary>He stands still until the monsters have taken his energy and the death screen opens.</summary>
+	internal static void Die()
+	{
+		for (int i = 0; i < 60 * 60 && !Game.Active("UmreoEkran"); i++) Host.Step();
+		Assert.True(Game.Active("UmreoEkran"));
+	}
+
+	/// <summary>He shoots each monster that comes until the level is passed and the score screen opens.</summary>
+	internal static void Pass()
+	{
+		for (int i = 0; i < 60 * 60 && !Game.Active("HighscoreEkran"); i++)
+			if (GameObject.Find("Monsteri").transform.childCount > 0) Host.Tap("DugmePucaj");
+			else Host.Step();
+		Assert.True(Game.Active("HighscoreEkran"));
+	}
+
 	static float X(string name) { return Host.FindAny(name).transform.position.x; }
 	static int Pref(string key) { return PlayerPrefs.GetInt(key); }
 
@@ -42,8 +67,9 @@ public class GameSceneTests
 		Assert.False(Host.FindAny("Tutorial").activeSelf);
 		Assert.False(Host.FindAny("DugmeSkipTutorial").activeSelf);
 		Assert.True(Game.Active("InstanciranjeOruzja"));
-		Assert.Equal(ostaloMonstera, GameObject.Find("InstanciranjeMonstera").GetComponent<InstanciranjeMonstera>().BrojMonstera);
-		Assert.Equal(ostaloMonstera, GameObject.Find("Monsteri").transform.childCount);
+		Assert.Equal(5 + ostaloMonstera, GameObject.Find("InstanciranjeMonstera").GetComponent<InstanciranjeMonstera>().BrojMonstera);
+		// The survivors stay in play; the spawner sends its first monster at once.
+		Assert.Equal(ostaloMonstera + 1, GameObject.Find("Monsteri").transform.childCount);
 	}
 
 	/// <summary>Tap right for the crate, walk to it, then shoot that many of the three enemies.</summary>
@@ -153,30 +179,32 @@ public class GameSceneTests
 		return shown;
 	}
 
-	// 19: level 7 drops a crate every 8 s within 10 slots of the player. The stand-in's "Pad"
-	// clip moves nothing, so each falling crate stays where the drop code puts it, at the last
-	// slot (x 93): the player walks there to collect one.
+	// 19: level 7 drops a crate every 8 s within 10 slots of the player; it falls ("Pad") to the
+	// ground at its own slot and blinks out; the player walks to the next one to collect it.
 	[Fact]
 	public void CratesDropNearThePlayerAndGiveTheirWeapon()
 	{
 		Open(7);
+		Calm();
 		Host.Wait(7.9f);
 		Assert.Empty(Showing());
 		Host.Wait(0.2f);
 		int prva = Assert.Single(Showing());
-		Assert.InRange(Slot(prva).position.x - X("Brus"), -30, 30);
+		Transform pala = Slot(prva).GetChild(0);
+		Assert.Equal(new Vector3(Slot(prva).position.x, -4, -48), pala.position);
+		Assert.InRange(pala.position.x - X("Brus"), -30, 30);
 		Host.Wait(5);
-		Assert.Contains("trepkanje", Slot(prva).GetChild(0).animation.played);
+		Assert.Contains("trepkanje", pala.animation.played);
 		Host.Wait(5);
 		Assert.DoesNotContain(prva, Showing());
 
-		List<int> ranije = Showing();
-		Host.Press(Host.PointOf("DugmeDesno"));
-		Host.Wait(6.5f);
-		int kutija = Assert.Single(Showing().FindAll(i => !ranije.Contains(i)));
-		Host.Wait(5);
-		Host.Release(Host.PointOf("DugmeDesno"));
+		int kutija = Assert.Single(Showing());
+		string dugme = Slot(kutija).position.x > X("Brus") ? "DugmeDesno" : "DugmeLevo";
+		Host.Press(Host.PointOf(dugme));
+		for (int i = 0; i < 60 * 5 && Showing().Contains(kutija); i++) Host.Step();
+		Host.Release(Host.PointOf(dugme));
 		Assert.Empty(Showing());
+		Assert.InRange(X("Brus") - Slot(kutija).position.x, -3, 3);
 		int oruzje = int.Parse(Slot(kutija).name.Replace("Kutija", "").Replace("(Clone)", ""));
 		Assert.Equal(oruzje, HudShows());
 		Host.Tap("DugmeMenjajOruzja");
@@ -192,6 +220,7 @@ public class GameSceneTests
 	public void CratesAtTheEdgeAvoidTheLastSevenSlots()
 	{
 		Open(9);
+		Calm();
 		Hold("DugmeLevo", 12);
 		Assert.True(X("Brus") < -92);
 		Transform kutije = GameObject.Find("Kutije").transform;
@@ -253,7 +282,7 @@ public class GameSceneTests
 		Assert.False(Game.Active("PauseMenu"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(MusicPlays());
-		Host.FindAny("UmreoEkran").SetActive(true);
+		Die();
 		Host.Key(KeyCode.Escape);
 		Assert.False(Game.Active("PauseMenu"));
 		GameObject.Find("Komunikacija").SendMessage("KupioOzivi");
@@ -307,6 +336,7 @@ public class GameSceneTests
 	public void CameraAndBackgroundStopAtTheirBounds()
 	{
 		Open(1);
+		Calm();
 		Hold("DugmeDesno", 13);
 		Host.Wait(1);
 		Assert.True(X("Brus") > 100);

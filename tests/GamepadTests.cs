@@ -202,8 +202,7 @@ public class GamepadTests
 		Assert.Equal(0, brus.rotation.y);
 		Assert.Equal(1, PlayerPrefs.GetInt("booster1"));
 
-		Host.FindAny("UmreoEkran").SetActive(true);
-		Host.Step();
+		GameSceneTests.Die();
 		Assert.Equal(0, Lit("ContinueEkranMoga"));
 		Pad("A");
 		Assert.True(Game.Active("NijeOnlineEkran"));

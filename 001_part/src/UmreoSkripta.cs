@@ -7,8 +7,9 @@ using UnityEngine;
 /// children whose scripts forward the gamepad's choice here, are the continue menu (index 2,
 /// where it opens), the offer to watch a video (3), the offline notice (4) and the no-video
 /// notice (5). Continue and watching ask Komunikacija for a revive (Ozivi 1: AdColony first);
-/// Kupio closes the screen and play goes on, OtkazaoKupovinu offers the video again. Ending the
-/// game confirms the death and opens the score screen.
+/// Kupio closes the screen and play goes on with full energy (MonsteriSvi, the shooting object),
+/// OtkazaoKupovinu offers the video again. Ending the game confirms the death, ends the level and
+/// opens the score screen.
 /// </summary>
 public class UmreoSkripta : MonoBehaviour {
 
@@ -16,7 +17,7 @@ public class UmreoSkripta : MonoBehaviour {
 
 	public GameObject ZvukGame;
 	public GameObject ContinueEkran, GledajVideoEkran, NijeOnlineEkran, NemaOglasaEkran;
-	public GameObject HighscoreEkran;
+	public GameObject HighscoreEkran, MonsteriSvi;
 
 	GameObject KomunikacijaGame;
 	string rez = string.Empty;
@@ -79,6 +80,7 @@ public class UmreoSkripta : MonoBehaviour {
 	{
 		Time.timeScale = 1;
 		MogaGlavnaScena.MogaAktivanEkran = -1;
+		MonsteriSvi.SendMessage("Ozivljen");
 		gameObject.SetActive(false);
 	}
 
@@ -105,6 +107,7 @@ public class UmreoSkripta : MonoBehaviour {
 	void MogaEndGame()
 	{
 		PotvrdjenaSmrt = true;
+		MonsteriSvi.SendMessage("KrajNivoa");
 		gameObject.SetActive(false);
 		HighscoreEkran.SetActive(true);
 	}

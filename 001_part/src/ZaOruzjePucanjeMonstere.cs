@@ -7,7 +7,11 @@ using UnityEngine;
 /// PlayerPrefs "booster1", "booster2" and "booster3". On a phone the HUD buttons act on the frame a
 /// finger lands on them. A weapon crate (PovecajAmmo, type 1 to 10) gives that weapon ammo and
 /// puts it in hand. In the tutorial (Tutorijal to ZavrsenTutorijal) its enemies are children
-/// here; when the last one is shot, UbijeniM goes to the tutorial.
+/// here; when the last one is shot, UbijeniM goes to the tutorial. Once the tutorial is over its
+/// children walk to the player (brzinaMonstera units a second, scaled time). One that reaches him
+/// takes 25 of his 100 energy, unless the shield is up, shakes the camera and is gone; at 0 he is
+/// dead and the death screen opens. Each kill adds 100 to the level's score, which KrajNivoa
+/// writes when the level ends.
 /// </summary>
 public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 
@@ -16,18 +20,22 @@ public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 	public MenjanjeOruzjaHud OruzjaHud;
 	public Transform DugmePucaj, DugmeMenjajOruzja, DugmeBoosterHeal, DugmeBoosterStit, DugmeBoosterMacevi;
 	public GameObject TutorijalObjekat;
+	public GameObject UmreoEkran, HighscoreEkran;
+	public float brzinaMonstera = 3f;
 
 	private int[] municija = new int[11];
 	private int trenutnoOruzje = 1;
 	private int municijaPoKutiji = 10;
-	private bool tutorijal, imaNeprijatelja;
+	private bool tutorijal, imaNeprijatelja, uIgri;
+	private int energija = 100, rezultat;
+	private float stitDo;
 
 	void Start () {
 		telefon = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
 	}
 
 	void Update () {
-		for(int i = 0; i < Input.touchCount; i++)
+		for(int i = 0; i < Input.touchCount && Time.timeScale > 0.1f; i++)
 		{
 			RaycastHit hit;
 			if(Input.GetTouch(i).phase == TouchPhase.Began && Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(i).position), out hit))
@@ -54,6 +62,27 @@ public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 				TutorijalObjekat.SendMessage("UbijeniM");
 			}
 		}
+		if(!uIgri || !Prati.ziiivje)
+			return;
+		float x = Igrac.transform.position.x;
+		for(int i = 0; i < transform.childCount && Prati.ziiivje; i++) {
+			Transform m = transform.GetChild(i);
+			if(!m.gameObject.activeSelf)
+				continue;
+			m.position = Vector3.MoveTowards(m.position, new Vector3(x, m.position.y, m.position.z), brzinaMonstera * Time.deltaTime);
+			if(Mathf.Abs(m.position.x - x) <= 1) {
+				m.gameObject.SetActive(false);
+				Destroy(m.gameObject);
+				Camera.main.SendMessage("Tresiiiii");
+				if(Time.time >= stitDo)
+					energija -= 25;
+				Debug.Log("Monster stigao do igraca, energija: " + energija);
+				if(energija <= 0) {
+					Prati.ziiivje = false;
+					UmreoEkran.SetActive(true);
+				}
+			}
+		}
 	}
 
 	public void Tutorijal() {
@@ -62,6 +91,38 @@ public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 
 	public void ZavrsenTutorijal() {
 		tutorijal = false;
+		uIgri = true;
+	}
+
+	/// <summary>
+	/// A revive (UmreoSkripta.Kupio): full energy, and the camera follows again.
+	/// </summary>
+	public void Ozivljen() {
+		energija = 100;
+		Prati.ziiivje = true;
+	}
+
+	/// <summary>
+	/// The spawner has sent all its monsters and none is left: the level is passed.
+	/// </summary>
+	public void ProsaoNivo() {
+		KrajNivoa();
+		HighscoreEkran.SetActive(true);
+	}
+
+	/// <summary>
+	/// The level ends, passed or given up (UmreoSkripta.PotvrdjenaSmrt): the score becomes
+	/// "highscore" for the score screen and is published; a pass marks the level with it in
+	/// "highscoreNivo"+nivo when it beats the stored one.
+	/// </summary>
+	public void KrajNivoa() {
+		string kljuc = "highscoreNivo" + PlayerPrefs.GetInt("nivo");
+		PlayerPrefs.SetInt("highscore", rezultat);
+		if(!UmreoSkripta.PotvrdjenaSmrt && (!PlayerPrefs.HasKey(kljuc) || rezultat > PlayerPrefs.GetInt(kljuc)))
+			PlayerPrefs.SetInt(kljuc, rezultat);
+		PlayerPrefs.Save();
+		GameObject.Find("Komunikacija").SendMessage("PublishScore", rezultat.ToString());
+		Debug.Log("Kraj nivoa " + PlayerPrefs.GetInt("nivo") + (UmreoSkripta.PotvrdjenaSmrt ? ", nije prosao" : ", prosao") + ", rezultat: " + rezultat);
 	}
 
 	public void PovecajAmmo(int oruzje) {
@@ -77,7 +138,7 @@ public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 		}
 		Transform meta = NajblizaMeta();
 		if(meta != null)
-			Destroy(meta.gameObject);
+			Ubij(meta);
 	}
 
 	/// <summary>
@@ -94,15 +155,35 @@ public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 	}
 
 	public void MogaBoosterHeal() {
-		IskoristiBooster("booster1");
+		if(IskoristiBooster("booster1"))
+			energija = 100;
 	}
 
 	public void MogaBoosterStit() {
-		IskoristiBooster("booster2");
+		if(IskoristiBooster("booster2"))
+			stitDo = Time.time + 5;
 	}
 
+	/// <summary>
+	/// The swords kill every monster within 5 units of the player.
+	/// </summary>
 	public void MogaBoosterAttack() {
-		IskoristiBooster("booster3");
+		if(!IskoristiBooster("booster3"))
+			return;
+		for(int i = 0; i < transform.childCount; i++) {
+			Transform m = transform.GetChild(i);
+			if(m.gameObject.activeSelf && Mathf.Abs(m.position.x - Igrac.transform.position.x) <= 5)
+				Ubij(m);
+		}
+	}
+
+	void Ubij(Transform monster) {
+		monster.gameObject.SetActive(false);
+		Destroy(monster.gameObject);
+		if(!uIgri)
+			return;
+		rezultat += 100;
+		Debug.Log("Ubijen monster, rezultat: " + rezultat);
 	}
 
 	void PromeniOruzje(int oruzje) {

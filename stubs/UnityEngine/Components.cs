@@ -161,9 +161,12 @@ namespace UnityEngine
 		public int layer;
 		public float length = 1f;
 		public bool enabled;
+		/// <summary>Where the clip leaves its object's local position (a host setting; null: nowhere).</summary>
+		public Vector3? endLocalPosition;
 	}
 
-	/// <summary>Legacy animation: keeps the clips' states and which were played; nothing moves.</summary>
+	/// <summary>Legacy animation: keeps the clips' states and which were played; a clip moves its
+	/// object only to the end local position set on its state.</summary>
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
@@ -184,6 +187,7 @@ namespace UnityEngine
 		{
 			this[clip].enabled = true;
 			played.Add(clip);
+			if (this[clip].endLocalPosition.HasValue) transform.localPosition = this[clip].endLocalPosition.Value;
 			return true;
 		}
 
@@ -196,7 +200,7 @@ namespace UnityEngine
 			Animation a = (Animation)source;
 			enabled = a.enabled;
 			foreach (KeyValuePair<string, AnimationState> kv in a.states)
-				states[kv.Key] = new AnimationState { name = kv.Key, speed = kv.Value.speed, normalizedTime = kv.Value.normalizedTime, layer = kv.Value.layer, length = kv.Value.length };
+				states[kv.Key] = new AnimationState { name = kv.Key, speed = kv.Value.speed, normalizedTime = kv.Value.normalizedTime, layer = kv.Value.layer, length = kv.Value.length, endLocalPosition = kv.Value.endLocalPosition };
 		}
 	}
 }
