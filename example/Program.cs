@@ -40,7 +40,24 @@ public static class Program
 			case "drag": Host.Drag(w[1], Number(w[2])); break;
 			case "key": Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); break;
 			case "wait": Host.Wait(Number(w[1])); break;
+			case "hold":
+				float seconds = Number(w[2]);
+				Host.Press(Host.PointOf(w[1]));
+				Host.Wait(seconds);
+				Camera cam = Camera.main; // the finger is lifted where it went down on the screen
+				Host.Release(cam == null ? Input.mousePosition : cam.ScreenToWorldPoint(Input.mousePosition));
+				break;
+			case "text":
+				GameObject shown = GameObject.Find(w[1]);
+				if (shown == null) throw new ArgumentException("no active object " + w[1]);
+				TextMesh mesh = shown.GetComponent<TextMesh>();
+				GUIText gui = shown.GetComponent<GUIText>();
+				if (mesh == null && gui == null) throw new ArgumentException(w[1] + " has no TextMesh or GUIText");
+				Console.WriteLine("  \"" + (mesh != null ? mesh.text : gui.text).Replace("\n", "\n   ") + "\"");
+				break;
 			case "pad":
+				if (w[1] == "off") { Moga_Input.HostDisconnect(); Host.Step(); break; }
+				if (w[1] == "pro") { Moga_Input.HostConnect(true); Host.Step(); break; }
 				if (!Moga_Input.Connected) { Moga_Input.HostConnect(); Host.Step(); }
 				if (!Moga_Input.HostPress(w[1])) throw new ArgumentException("unknown pad button " + w[1]);
 				Host.Step();
@@ -55,9 +72,10 @@ public static class Program
 				Host.Step();
 				break;
 			case "ad":
-				bool done = w[1] == "complete" || w[1] == "skip";
-				if (!done) throw new ArgumentException("ad complete|skip");
-				if (!AdColony.HostFinishVideo(w[1] == "complete") && !UnityAds.HostFinishAd(w[1] == "skip"))
+				if (w[1] == "zone") AdColony.HostSetZoneAvailable(w[2], true);
+				else if (w[1] == "campaigns") UnityAds.HostSetCampaignsAvailable(true);
+				else if (w[1] != "complete" && w[1] != "skip") throw new ArgumentException("ad zone ZONE|campaigns|complete|skip");
+				else if (!AdColony.HostFinishVideo(w[1] == "complete") && !UnityAds.HostFinishAd(w[1] == "skip"))
 					Console.WriteLine("(no ad is showing)");
 				Host.Step();
 				break;

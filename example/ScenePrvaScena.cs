@@ -98,6 +98,16 @@ public static partial class Scenes
 		Blocker("Pozadina", jez.gameObject);
 		Button("BackDugmeJezici", jez.gameObject, 14, -8);
 		for (int i = 0; i < 16; i++) Button("Zastavica" + (i + 1), jez.gameObject, -9 + 6 * (i % 4), new[] { 6.5f, 0.5f, -2.5f, -5.5f }[i / 4], 2, 1.5f);
+		// Arabic's name under its flag (Zastavica7), and the Arabic plug-in's two GUIText parts.
+		GameObject arapski = Obj("ArapskiNaziv", jez.gameObject, 3, -0.75f);
+		arapski.AddComponent<TextMesh>();
+		arapski.AddComponent<Fix3dTextCS>().text = "العربية";
+		GameObject arapskiGui = Obj("ArapskiGUIText", jez.gameObject, -6, -8);
+		arapskiGui.AddComponent<GUIText>();
+		arapskiGui.AddComponent<FixGUITextCS>().text = "العربية";
+		GameObject arapskiPrimer = Obj("ArapskiPrimer", jez.gameObject, 3, -8);
+		arapskiPrimer.AddComponent<GUIText>();
+		arapskiPrimer.AddComponent<SetArabicTextExample>().text = "العربية";
 		Moga<EkranSettingsMoga>(set.gameObject, 8);
 		Moga<EkranJeziciMoga>(jez.gameObject, 17);
 
