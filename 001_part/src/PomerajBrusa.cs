@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Moves the player ("Brus") left and right. The gamepad holds a direction through MogaLevo and
 /// MogaDesno every frame and lets go with krajMogaLevo and krajMogaDesno; on a phone he walks
-/// while a finger is on DugmeLevo or DugmeDesno. Facing: rotation.y 0 looks to +x, as
+/// while a finger is on DugmeLevo or DugmeDesno and the game runs. Facing: rotation.y 0 looks to +x, as
 /// TutorialSkripta and Prati read it. In the tutorial he may step only a little from where he
 /// starts until the weapon crate appears (DozvoliMaloDaljeDaIde), then as far as the crate;
 /// ZavrsenTutorijal lifts the limits.

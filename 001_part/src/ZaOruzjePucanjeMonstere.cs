@@ -5,7 +5,7 @@ using UnityEngine;
 /// while they have ammo. A shot hits the nearest enemy in front of the player among this object's
 /// children. Booster 1 is heal, 2 the shield and 3 the swords (attack); each use spends one from
 /// PlayerPrefs "booster1", "booster2" and "booster3". On a phone the HUD buttons act on the frame a
-/// finger lands on them. A weapon crate (PovecajAmmo, type 1 to 10) gives that weapon ammo and
+/// finger lands on them, while the game runs. A weapon crate (PovecajAmmo, type 1 to 10) gives that weapon ammo and
 /// puts it in hand. In the tutorial (Tutorijal to ZavrsenTutorijal) its enemies are children
 /// here; when the last one is shot, UbijeniM goes to the tutorial. Once the tutorial is over its
 /// children walk to the player (brzinaMonstera units a second, scaled time). One that reaches him
