@@ -49,10 +49,9 @@ public class KomunikacijaTests
 		Assert.Equal("5 5 5", e4.TextBooster1.text + " " + e4.TextBooster2.text + " " + e4.TextBooster3.text);
 
 		// The revive, in the game scene: the death screen closes and play goes on.
-		Game.Load("Glavna2");
-		GameObject umreo = Host.FindAny("UmreoEkran");
-		umreo.SetActive(true);
-		Host.Step();
+		GameSceneTests.Open(1);
+		GameSceneTests.Die();
+		GameObject umreo = GameObject.Find("UmreoEkran");
 		Answer("KupioContinueV");
 		Assert.False(umreo.activeSelf);
 		Assert.Equal(1, Time.timeScale);
