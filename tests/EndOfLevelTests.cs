@@ -8,8 +8,6 @@ public class EndOfLevelTests
 {
 	const string ZonaContinue = "YOUR_ZONE_ID_CONTINUE";
 
-	static void Die() { GameSceneTests.Die(); }
-
 	/// <summary>The energy left after each monster that reached the player, as the game logged it.</summary>
 	static List<int> Hits()
 	{
@@ -41,7 +39,7 @@ public class EndOfLevelTests
 		foreach ((string kljuc, int vrednost) in prefs) PlayerPrefs.SetInt(kljuc, vrednost);
 		if (umro)
 		{
-			Die();
+			GameSceneTests.Die();
 			Host.Tap("UmroEndGameDugme");
 		}
 		else GameSceneTests.Pass();
@@ -60,7 +58,7 @@ public class EndOfLevelTests
 		Answer("Online", "da");
 		AdColony.HostSetZoneAvailable(ZonaContinue, true);
 		Host.Tap("DugmePucaj");
-		Die();
+		GameSceneTests.Die();
 		Assert.Equal(new[] { 75, 50, 25, 0 }, Hits());
 		Assert.False(Prati.ziiivje);
 		Assert.Equal(0, Time.timeScale);
@@ -74,7 +72,7 @@ public class EndOfLevelTests
 		Assert.False(UmreoSkripta.PotvrdjenaSmrt);
 		Assert.True(Prati.ziiivje);
 
-		Die();
+		GameSceneTests.Die();
 		Assert.Equal(new[] { 75, 50, 25, 0 }, Hits().GetRange(4, 4));
 		Host.Tap("UmroEndGameDugme");
 		Assert.True(UmreoSkripta.PotvrdjenaSmrt);
@@ -99,7 +97,7 @@ public class EndOfLevelTests
 	public void DeathDialogsPromptsAndUnlocks()
 	{
 		GameSceneTests.Open(6);
-		Die();
+		GameSceneTests.Die();
 		Host.Tap("UmroContinueDugme");
 		Assert.True(Game.Active("NijeOnlineEkran"));
 		Host.Tap("UmroOkNijeOnlineDugme");
@@ -191,7 +189,7 @@ public class EndOfLevelTests
 		}
 		GameSceneTests.Open(2);
 		Host.Tap("DugmePucaj");
-		Die();
+		GameSceneTests.Die();
 		Host.Tap("UmroEndGameDugme");
 		Assert.Equal(100, PlayerPrefs.GetInt("highscore"));
 		Assert.False(PlayerPrefs.HasKey("highscoreNivo2"));

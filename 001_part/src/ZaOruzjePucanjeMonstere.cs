@@ -116,13 +116,14 @@ public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 	/// "highscoreNivo"+nivo when it beats the stored one.
 	/// </summary>
 	public void KrajNivoa() {
-		string kljuc = "highscoreNivo" + PlayerPrefs.GetInt("nivo");
+		int nivo = PlayerPrefs.GetInt("nivo");
+		string kljuc = "highscoreNivo" + nivo;
 		PlayerPrefs.SetInt("highscore", rezultat);
 		if(!UmreoSkripta.PotvrdjenaSmrt && (!PlayerPrefs.HasKey(kljuc) || rezultat > PlayerPrefs.GetInt(kljuc)))
 			PlayerPrefs.SetInt(kljuc, rezultat);
 		PlayerPrefs.Save();
 		GameObject.Find("Komunikacija").SendMessage("PublishScore", rezultat.ToString());
-		Debug.Log("Kraj nivoa " + PlayerPrefs.GetInt("nivo") + (UmreoSkripta.PotvrdjenaSmrt ? ", nije prosao" : ", prosao") + ", rezultat: " + rezultat);
+		Debug.Log("Kraj nivoa " + nivo + (UmreoSkripta.PotvrdjenaSmrt ? ", nije prosao" : ", prosao") + ", rezultat: " + rezultat);
 	}
 
 	public void PovecajAmmo(int oruzje) {
