@@ -70,6 +70,8 @@ public static partial class Scenes
 		for (int i = 1; i <= 3; i++) Button("Booster" + i, e4.gameObject, -12 + 6 * i, 1, 3, 2);
 		e4.PlayDugme = Button("PlayFinal", e4.gameObject, 0, -5, 4, 2);
 		e4.Vrata = Obj("Vrata", e4.gameObject);
+		e4.NivoTekst = Text("NivoTekst", e4.gameObject);
+		e4.NivoTekst.text = "Level";
 		Moga<Ekran4Moga>(e4.gameObject, 6);
 
 		// Login prompts, leaderboard, credits.

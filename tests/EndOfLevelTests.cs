@@ -90,7 +90,7 @@ public class EndOfLevelTests
 	}
 
 	// 22: offline or without a video the death screen says so and an ad still revives; after a
-	// death past level 5 the show count leads to the like (1) or tweet (3) prompt, each going on
+	// death past level 5 the show count leads to the like (1), rate (2) or tweet (3) prompt, each going on
 	// to the failed screen; a passed level unlocks the next, with the Stiven notice first when
 	// that first passes 5, and leaves a higher unlock as it is.
 	[Fact]
@@ -121,13 +121,16 @@ public class EndOfLevelTests
 		Assert.Equal(2, PlayerPrefs.GetInt("brojPrikazivanja"));
 		Game.AssertCleanLog();
 
-		EndLevel(6, true, ("brojPrikazivanja", 3));
-		Assert.True(Game.Active("TweetEkran"));
-		Host.Tap("TweetDugme");
-		Assert.Contains("Tweet", Host.ActivityCalls);
-		Assert.True(PlayerPrefs.HasKey("tvitovano"));
-		Assert.True(Game.Active("UmreoSigurnoEkran"));
-		Game.AssertCleanLog();
+		foreach ((int broj, string ime, string kljuc) in new[] { (2, "Rate", "rejtovano"), (3, "Tweet", "tvitovano") })
+		{
+			EndLevel(6, true, ("brojPrikazivanja", broj));
+			Assert.True(Game.Active(ime + "Ekran"));
+			Host.Tap(ime + "Dugme");
+			Assert.Contains(ime, Host.ActivityCalls);
+			Assert.True(PlayerPrefs.HasKey(kljuc));
+			Assert.True(Game.Active("UmreoSigurnoEkran"));
+			Game.AssertCleanLog();
+		}
 
 		EndLevel(6, false, ("OtkljucanoDo", 5));
 		Assert.True(Game.Active("OtkljucanStiven"));
@@ -175,7 +178,7 @@ public class EndOfLevelTests
 	}
 
 	// 22: the level's end writes its score as "highscore" and publishes it; a pass marks the level
-	// with it unless a higher mark is stored; a death given up leaves the mark alone.
+	// with it unless a higher mark is stored and reports the level finished; a death given up does neither.
 	[Fact]
 	public void LevelEndWritesScoreAndMark()
 	{
@@ -186,6 +189,7 @@ public class EndOfLevelTests
 			GameSceneTests.Pass();
 			Assert.Equal(new[] { 500, System.Math.Max(500, stored) }, new[] { PlayerPrefs.GetInt("highscore"), PlayerPrefs.GetInt("highscoreNivo2") });
 			Assert.Contains("PublishScore(500)", Host.ActivityCalls);
+			Assert.Equal(new[] { "FlurryEventPoceoNivo(2)", "FlurryEventZavrsioNivo(2)" }, Host.ActivityCalls.FindAll(c => c.StartsWith("Flurry")));
 		}
 		GameSceneTests.Open(2);
 		Host.Tap("DugmePucaj");
@@ -194,6 +198,7 @@ public class EndOfLevelTests
 		Assert.Equal(100, PlayerPrefs.GetInt("highscore"));
 		Assert.False(PlayerPrefs.HasKey("highscoreNivo2"));
 		Assert.Contains("PublishScore(100)", Host.ActivityCalls);
+		Assert.DoesNotContain("FlurryEventZavrsioNivo(2)", Host.ActivityCalls);
 		Game.AssertCleanLog();
 	}
 }

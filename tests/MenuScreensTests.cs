@@ -242,7 +242,7 @@ public class MenuScreensTests
 		Host.Key(KeyCode.Escape);
 		Host.Tap("Level1");
 		Host.Tap("BrusDugme");
-		Assert.Equal(" 1", Host.FindAny("Ekran4").GetComponent<Ekran4>().NivoTekst.text);
+		Assert.Equal("Level 1", Host.FindAny("Ekran4").GetComponent<Ekran4>().NivoTekst.text);
 		foreach (string t in new[] { "TextBooster1", "TextBooster2", "TextBooster3" })
 			Assert.Equal("4", Host.FindAny(t).GetComponent<TextMesh>().text);
 		Assert.Equal("5", Host.FindAny("Ekran4").GetComponent<Ekran4>().ZivotiSrce.text);

@@ -320,8 +320,8 @@ public class HighscoreEkran : MonoBehaviour {
 	}
 	public void PrikaziTwFbRateReklame()
 	{
-		// On the third showing the tweet prompt comes first, on the first showing the like prompt;
-		// any count other than 1 or 3 falls through to Reklame.
+		// On the third showing the tweet prompt comes first, on the first showing the like prompt,
+		// on the second the rate prompt; any other count falls through to Reklame.
 		if(brojPrikazivanja == 3)
 		{
 			if(!Tvitovano)
@@ -354,6 +354,10 @@ public class HighscoreEkran : MonoBehaviour {
 			{
 				StartCoroutine(Reklame());
 			}
+		}
+		else if(brojPrikazivanja == 2 && !Rejtovano)
+		{
+			RateEkran.SetActive(true);
 		}
 		else
 		{

@@ -11,7 +11,7 @@ using UnityEngine;
 /// children walk to the player (brzinaMonstera units a second, scaled time). One that reaches him
 /// takes 25 of his 100 energy, unless the shield is up, shakes the camera and is gone; at 0 he is
 /// dead and the death screen opens. Each kill adds 100 to the level's score, which KrajNivoa
-/// writes when the level ends.
+/// writes when the level ends. The level's start and pass go to Komunikacija's analytics events.
 /// </summary>
 public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 
@@ -32,6 +32,7 @@ public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 
 	void Start () {
 		telefon = Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer;
+		GameObject.Find("Komunikacija").SendMessage("FlurryEventPoceoNivo", PlayerPrefs.GetInt("nivo"));
 	}
 
 	void Update () {
@@ -107,6 +108,7 @@ public class ZaOruzjePucanjeMonstere : MonoBehaviour {
 	/// </summary>
 	public void ProsaoNivo() {
 		KrajNivoa();
+		GameObject.Find("Komunikacija").SendMessage("FlurryEventZavrsioNivo", PlayerPrefs.GetInt("nivo"));
 		HighscoreEkran.SetActive(true);
 	}
 
