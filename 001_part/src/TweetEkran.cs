@@ -30,14 +30,14 @@ public class TweetEkran : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			rez = RaycastFunct(Input.mousePosition);
+			rez = Dugmici.RaycastFunct(Input.mousePosition);
 			if(rez.StartsWith(Ime))
-				AnimateButton(GameObject.Find(rez), 1);
+				Dugmici.AnimateButton(GameObject.Find(rez), 1, ZvukGame);
 		}
 		else if(Input.GetMouseButtonUp(0) && rez.StartsWith(Ime))
 		{
-			AnimateButton(GameObject.Find(rez), 2);
-			if(rez == RaycastFunct(Input.mousePosition))
+			Dugmici.AnimateButton(GameObject.Find(rez), 2, ZvukGame);
+			if(rez == Dugmici.RaycastFunct(Input.mousePosition))
 			{
 				if(rez == Ime + "Dugme")
 					MogaTweet();
@@ -74,29 +74,5 @@ public class TweetEkran : MonoBehaviour {
 		else
 			ProsaoEkran.SetActive(true);
 		gameObject.SetActive(false);
-	}
-
-	private string RaycastFunct(Vector3 tach)
-	{
-		RaycastHit hit;
-		Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-		if(Physics.Raycast(ray, out hit, 70))
-			return hit.transform.name;
-		return string.Empty;
-	}
-
-	private void AnimateButton(GameObject btn, int Onoff)
-	{
-		if(Onoff == 1)
-		{
-			ZvukGame.SendMessage("PustiZvuk", 1);
-			btn.animation["DugmeScaleUp"].speed = 1;
-		}
-		else
-		{
-			btn.animation["DugmeScaleUp"].speed = -1;
-			btn.animation["DugmeScaleUp"].normalizedTime = 1;
-		}
-		btn.animation.Play("DugmeScaleUp");
 	}
 }

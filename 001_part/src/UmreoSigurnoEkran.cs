@@ -21,14 +21,14 @@ public class UmreoSigurnoEkran : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			rez = RaycastFunct(Input.mousePosition);
+			rez = Dugmici.RaycastFunct(Input.mousePosition);
 			if(rez.StartsWith("UmreoSigurno"))
-				AnimateButton(GameObject.Find(rez), 1);
+				Dugmici.AnimateButton(GameObject.Find(rez), 1, ZvukGame);
 		}
 		else if(Input.GetMouseButtonUp(0) && rez.StartsWith("UmreoSigurno"))
 		{
-			AnimateButton(GameObject.Find(rez), 2);
-			if(rez == RaycastFunct(Input.mousePosition))
+			Dugmici.AnimateButton(GameObject.Find(rez), 2, ZvukGame);
+			if(rez == Dugmici.RaycastFunct(Input.mousePosition))
 			{
 				if(rez == "UmreoSigurnoLevelsDugme")
 					MogaLevelsUmreoSigurno();
@@ -49,29 +49,5 @@ public class UmreoSigurnoEkran : MonoBehaviour {
 	{
 		GlavnaPrviMeni.UcitajSta = 3;
 		Application.LoadLevel(2);
-	}
-
-	private string RaycastFunct(Vector3 tach)
-	{
-		RaycastHit hit;
-		Ray ray = Camera.main.ScreenPointToRay(tach + Vector3.forward * 4.71f);
-		if(Physics.Raycast(ray, out hit, 70))
-			return hit.transform.name;
-		return string.Empty;
-	}
-
-	private void AnimateButton(GameObject btn, int Onoff)
-	{
-		if(Onoff == 1)
-		{
-			ZvukGame.SendMessage("PustiZvuk", 1);
-			btn.animation["DugmeScaleUp"].speed = 1;
-		}
-		else
-		{
-			btn.animation["DugmeScaleUp"].speed = -1;
-			btn.animation["DugmeScaleUp"].normalizedTime = 1;
-		}
-		btn.animation.Play("DugmeScaleUp");
 	}
 }
