@@ -243,6 +243,25 @@ public class GameSceneTests
 		Game.AssertCleanLog();
 	}
 
+	// 19: a level past 12 takes its row of the twelve (24 that of 12), eased by the level's
+	// "Olaksaj" count (2: drops 0.5 s sooner); a field whose width is whole slots fills its last slot.
+	[Fact]
+	public void CratesPastLevelTwelveTakeTheirEasedRowAndFillAFieldOfWholeSlots()
+	{
+		Open(24);
+		PlayerPrefs.SetInt("Olaksaj12", 2);
+		Host.LoadScene("Glavna2");
+		Host.FindAny("InstanciranjeOruzja").GetComponent<SkriptaZaOruzja>().GranicaIgralistaDesno = 93;
+		Host.Step(3);
+		Calm();
+		Assert.Equal(63, GameObject.Find("Kutije").transform.childCount);
+		Host.Wait(5.4f);
+		Assert.Empty(Showing());
+		Host.Wait(0.2f);
+		Assert.Single(Showing());
+		Game.AssertCleanLog();
+	}
+
 	static bool MusicPlays()
 	{
 		return Host.FindAny("Muzika1").GetComponent<AudioSource>().isPlaying || Host.FindAny("Muzika2").GetComponent<AudioSource>().isPlaying;

@@ -67,8 +67,12 @@ public class GamepadTests
 		Assert.False(Game.Active("EkranGledajVideoDaDobijesZivot"));
 		Pad("Down");
 		Pad("A");
-		// Ekran2's two pages of levels: it opens on the newest (7, page two); left pages back to 6.
+		// Ekran2's two pages of levels: it opens on the newest (7, page two), right from the heart
+		// stays on that page; left pages back to 6.
 		Assert.False(Game.Active("Ekran1"));
+		Assert.Equal(8, Lit("Ekran2Moga"));
+		Pad("Up");
+		Pad("Right");
 		Assert.Equal(8, Lit("Ekran2Moga"));
 		Pad("Left");
 		Assert.Equal(7, Lit("Ekran2Moga"));
@@ -176,7 +180,7 @@ public class GamepadTests
 	}
 
 	// Job 23: a pad plugged in over an open pop-up lights it and leaves the HUD; in a pop-up a
-	// held direction steps once and neither walks nor spends boosters; the death screen's choices
+	// held direction or stick steps once and neither walks nor spends boosters; the death screen's choices
 	// reach UmreoSkripta, the end of the game leads to the score screen, unplugging unlights it.
 	[Fact]
 	public void PadDrivesTheOpenPopUpsOnly()
@@ -193,6 +197,10 @@ public class GamepadTests
 		Moga_Input.HostRelease("Left");
 		Pad("X");
 		Assert.Equal(3, Lit("PauzaMoga"));
+		Stick(-1, 10);
+		Stick(0);
+		Assert.Equal(2, Lit("PauzaMoga"));
+		Pad("Right");
 		Pad("Right");
 		Pad("A");
 		Assert.False(Game.Active("PauseMenu"));
@@ -216,6 +224,19 @@ public class GamepadTests
 		Moga_Input.HostDisconnect();
 		Host.Step();
 		Assert.Equal(-1, Lit("HighScoreMoga"));
+		Game.AssertCleanLog();
+	}
+
+	// Jobs 13, 15 and 23: a scene without the pad's manager runs as with the pad unplugged.
+	[Fact]
+	public void WithoutThePadsManagerThePadCountsAsUnplugged()
+	{
+		Game.Reset();
+		new GameObject("MogaPrvaScena").AddComponent<MogaPrvaScena>();
+		new GameObject("MogaStripScena").AddComponent<MogaStripScena>();
+		new GameObject("MogaGlavnaScena").AddComponent<MogaGlavnaScena>();
+		Host.Step(2);
+		Assert.False(MogaGlavnaScena.moga);
 		Game.AssertCleanLog();
 	}
 }

@@ -34,13 +34,14 @@ public class KomunikacijaTests
 
 	static float Music() { return Host.FindAny("PozadinskaMuzika").GetComponent<AudioSource>().volume; }
 
-	// Job 11
+	// Job 11: the music plays on after a grant with no video before it.
 	[Fact]
 	public void GrantsWriteTheirPrefsAndShowOnTheOpenScreen()
 	{
 		Ekran4 e4 = OpenEkran4(2);
 		Answer("KupioZivotV");
 		Assert.Equal(3, PlayerPrefs.GetInt("BrojZivota"));
+		Assert.Equal(1, Music());
 		Assert.Equal("3", e4.ZivotiSrce.text);
 		Answer("KupioB1V");
 		Answer("KupioB2V");
@@ -141,7 +142,7 @@ public class KomunikacijaTests
 	}
 
 	// Job 12: an available zone shows and pays its reward through Komunikacija, a failed video
-	// pays nothing, an unavailable zone falls back to Unity Ads.
+	// pays nothing and gives the music back, an unavailable zone falls back to Unity Ads.
 	[Fact]
 	public void AdColonyPaysItsZoneAndFallsBackToUnityAds()
 	{
@@ -161,6 +162,7 @@ public class KomunikacijaTests
 		AdColony.HostFinishVideo(false);
 		Host.Wait(1.1f);
 		Assert.Equal(3, PlayerPrefs.GetInt("BrojZivota"));
+		Assert.Equal(1, Music());
 		Assert.Contains("DozvoliPauzuPlejera", Host.ActivityCalls);
 
 		AdColony.HostSetZoneAvailable(ZonaZivoti, false);

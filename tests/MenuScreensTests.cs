@@ -155,7 +155,7 @@ public class MenuScreensTests
 
 	// Job 3
 	[Fact]
-	public void LevelStripShowsStarsPagesBySwipeAndOpensPageTwoForACloudResultOfSix()
+	public void LevelStripShowsStarsPagesBySwipeAndOpensPageTwoForACloudResultOfSixOrMore()
 	{
 		Launch("OtkljucanoDo", 2, "highscoreNivo1", 900);
 		Host.Tap("Play");
@@ -170,6 +170,10 @@ public class MenuScreensTests
 		Answer("CloudSaveVraca", "6");
 		AssertPage(2);
 		Assert.Equal(new Color(1, 1, 1, 1), E2.SliciceNivoi[6].renderer.material.color);
+		// A result past the last level counts as the last level.
+		Answer("CloudSaveVraca", "12");
+		Assert.Equal(new Color(1, 1, 1, 1), E2.SliciceNivoi[11].renderer.material.color);
+		Assert.Contains("playpulse", E2.Nivoi[11].animation.played);
 		Game.AssertCleanLog();
 	}
 

@@ -151,6 +151,7 @@ public class AdColonyRenvoria : MonoBehaviour
 		{
 			// saljem poruku da se vratio u aktivnost
 			GameObject.Find("Komunikacija").SendMessage("VracaSeUAktivnost", string.Empty);
+			GameObject.Find("Komunikacija").SendMessage("VratiVolumeMuzike", string.Empty);
 			
 			Debug.LogWarning("V4VC FAILED!");
 		}

@@ -199,11 +199,13 @@ public class Ekran2 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The cloud result arrives as a decimal string, and int.Parse throws on anything else. Unlike
-	/// OnEnable, this path does not clamp the value to 11.
+	/// The cloud result arrives as a decimal string, and int.Parse throws on anything else. As in
+	/// OnEnable, the value is clamped to 11.
 	/// </summary>
 	public void CloudRezultat(string pom){
 		OtkljucanoDo = int.Parse(pom);
+		if(OtkljucanoDo>11)
+			OtkljucanoDo = 11;
 		MogaEkran2.SendMessage("Aktiviraj",OtkljucanoDo+2);
 		
 		for(int i = 0; i < 12; i++)

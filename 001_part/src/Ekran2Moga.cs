@@ -113,12 +113,16 @@ public class Ekran2Moga : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Right from 7 asks the parent to scroll to page two, then highlights 8.
+	/// Right from 7 asks the parent to scroll to page two, then highlights 8; right from the heart
+	/// on page two goes to 8 as well.
 	/// </summary>
 	void naDesno(){
 		if(indeksaktivnogmoga==7){
 			transform.parent.gameObject.SendMessage("MogaPomeriNivoe",2);
 			Pozicija(2);
+		}
+		else if(indeksaktivnogmoga==1 && pozicijaEkrana==2){
+			indeksaktivnogmoga=8;
 		}
 		else if(indeksaktivnogmoga<MogaDugmici.Length-1){
 			indeksaktivnogmoga+=1;

@@ -178,6 +178,7 @@ public class Ekran3 : MonoBehaviour {
 					
 					if(rez2=="BackDugme")
 					{
+						GameObject.Find(rez2).transform.localScale = new Vector3(1f,1f,1f);
 						DrugiEkran.SetActive(true);
 						this.gameObject.SetActive(false);
 						

@@ -49,15 +49,16 @@ public class Ekran3Moga : MonoBehaviour {
 	}
 	
 	void naLevo(){
-		if(indeksaktivnogmoga>0){
+		// Left moves only from a row's right button (1 or 3).
+		if(indeksaktivnogmoga%2==1){
 			indeksaktivnogmoga-=1;
 		}
 		UkljuciMoga ();
 	}
 	
 	void naDesno(){
-		// 3 is the last index, so right stops there.
-		if(indeksaktivnogmoga<3){
+		// Right moves only from a row's left button (0 or 2).
+		if(indeksaktivnogmoga%2==0){
 			indeksaktivnogmoga+=1;
 		}
 		UkljuciMoga ();

@@ -40,8 +40,11 @@ public class EkranJeziciMoga : MonoBehaviour {
 	
 	void naDole () {	
 
-		// Only indices below 13 move down four, so the bottom row 13-16 stays put.
-		if (indeksaktivnogmoga < 13) {
+		// Back goes down to the first button; indices below 13 move down four, so the bottom
+		// row 13-16 stays put.
+		if (indeksaktivnogmoga == 0) {
+			indeksaktivnogmoga = 1;
+		} else if (indeksaktivnogmoga < 13) {
 			indeksaktivnogmoga += 4;
 		} 
 		UkljuciMoga ();

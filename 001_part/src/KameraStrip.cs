@@ -3,7 +3,7 @@ using System.Collections;
 
 public class KameraStrip : MonoBehaviour
 {
-	string rez;
+	string rez = string.Empty;
 	
 	public GameObject Slike;
 	public GameObject tekst1;

@@ -1201,12 +1201,12 @@ public class Komunikacija : MonoBehaviour {
         }//Ako nismo na prvoj sceni
     }//metoda
     /// <summary>
-    /// If no volume was ever saved, GetFloat returns 0 and the music stays silent.
+    /// If no volume was ever saved, the music keeps the volume it has.
     /// </summary>
     public void VratiVolumeMuzike(string s){
         if (PrvaScena) {   // Ako smo na prvoj sceni
             AudioSource pozMuzika = GameObject.Find("PozadinskaMuzika").gameObject.GetComponent<AudioSource>();
-            pozMuzika.volume = PlayerPrefs.GetFloat("VolumeZaVideo");
+            pozMuzika.volume = PlayerPrefs.GetFloat("VolumeZaVideo", pozMuzika.volume);
         }//Ako smo na prvoj sceni
         else
         {//Ako nismo na prvoj sceni

@@ -154,7 +154,7 @@ public class MogaGlavnaScena : MonoBehaviour {
 	/// </summary>
 	void Update()
 	{
-		if(mogaControllerManager.isControllerConnected())
+		if(mogaControllerManager != null && mogaControllerManager.isControllerConnected())
 		{
 			if(!moga)
 			{
@@ -198,7 +198,7 @@ public class MogaGlavnaScena : MonoBehaviour {
 		if(Moga_Input.GetKeyDown(aButtonKeyCode))
 		{
 			ADugmePritisnuto();
-			// Set after the handler so the first press fires through ADugmePritisnuto, not Pucaj.
+			// The press fires through ADugmePritisnuto only; Pucaj takes over from the next frame.
 			adole = true;
 		}
 			
@@ -338,7 +338,7 @@ public class MogaGlavnaScena : MonoBehaviour {
 		if(Moga_Input.GetAxis(controllerHorizontal) == 0 && Moga_Input.GetAxis(controllerVertical) == 0)
 		{
 			poceoAnalog = false;
-			if(adole)
+			if(adole && !Moga_Input.GetKeyDown(aButtonKeyCode))
 				Pucaj();
 		}
 		else if(!poceoAnalog)
@@ -374,10 +374,10 @@ public class MogaGlavnaScena : MonoBehaviour {
 					naLevo();
 			}
 		}
-		else
+		else if(gameplay)
 		{
-			// While latched, horizontal beyond plus or minus 0.2 keeps moving every frame;
-			// vertical gives no repeat.
+			// While latched in gameplay, horizontal beyond plus or minus 0.2 keeps moving every
+			// frame; vertical gives no repeat, and a pop-up gets one step a push.
 			if(Moga_Input.GetAxis(controllerHorizontal) > 0.2f)
 			{
 				naDesno();
@@ -448,7 +448,7 @@ public class MogaGlavnaScena : MonoBehaviour {
 				r2ButtonKeyCode = mogaControllerManager.p1ButtonR2;
 			}
 		}
-		if(mogaControllerManager.isControllerConnected())
+		if(mogaControllerManager != null && mogaControllerManager.isControllerConnected())
 		{
 			if(!moga)
 			{

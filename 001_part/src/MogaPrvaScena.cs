@@ -119,7 +119,7 @@ public class MogaPrvaScena : MonoBehaviour {
 
 		// moga records the last known state, so the connect and disconnect branches run once per
 		// change rather than every frame.
-		if(mogaControllerManager.isControllerConnected()){
+		if(mogaControllerManager != null && mogaControllerManager.isControllerConnected()){
 			if(!moga) {
 				//prvi put kad ukljuci gamepad
 				if(mogaControllerManager.isControllerMogaPro()){
@@ -306,7 +306,7 @@ public class MogaPrvaScena : MonoBehaviour {
         }
 
         // If the manager object or component is missing, mogaControllerManager stays null and
-        // Update throws on its first call.
+        // Update counts the pad as not connected.
         mogaControllerObject = GameObject.Find ("MogaControllerManager") as GameObject;
 	
 		if(mogaControllerObject != null)

@@ -62,8 +62,8 @@ public class MogaStripScena : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Awake only assigns mogaControllerManager if the MogaControllerManager object and its
-        // component are found; otherwise this call throws a NullReferenceException.
-        if (mogaControllerManager.isControllerConnected())
+        // component are found; without them the pad counts as not connected.
+        if (mogaControllerManager != null && mogaControllerManager.isControllerConnected())
         {
 			// This block runs only on the frame the connection starts, so the highlight and the
 			// tap hint change once, not every frame.

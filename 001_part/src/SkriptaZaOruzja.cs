@@ -71,9 +71,9 @@ public class SkriptaZaOruzja : MonoBehaviour {
 	void Start () {
         telefon = ZaOruzjePucanjeMonstere.telefon;
 		nivo = PlayerPrefs.GetInt("nivo");
-		// Levels above 12 wrap around; for example 14 becomes 2.
+		// Levels above 12 wrap around; for example 14 becomes 2 and 24 becomes 12.
 		if(nivo > 12) {
-			nivo = nivo%12;
+			nivo = (nivo-1)%12+1;
 		}
 		int[] a = new int[13];
 		// First run saves the default weights; later runs load the saved ones, overriding the
@@ -95,6 +95,9 @@ public class SkriptaZaOruzja : MonoBehaviour {
 				}
 			}
 		}
+		// Converts to a zero-based row, the row that the easing below and the drops use.
+		nivo = nivo - 1;
+
 		float olaksajPush = 0.25f;
 		int olaksajMove = 3;
 		int nivoolaksaj = nivo + 1;
@@ -117,10 +120,6 @@ public class SkriptaZaOruzja : MonoBehaviour {
 			}
 			vremeizmedjudvekutije[nivo] = vremeizmedjudvekutije[nivo] - (olaksaj*olaksajPush);
 		}
-		
-		// Converts to a zero-based row. The weights above are edited before this shift, at one row
-		// higher than the row used for drops.
-		nivo = nivo - 1;
 
 		// Crate slots sit every 3 units from the shifted left edge; brojkutija counts them. For
 		// example, a left edge of 0 and a right edge of 30 give 10 slots.
@@ -136,7 +135,7 @@ public class SkriptaZaOruzja : MonoBehaviour {
 
 		KutijeZaOruzja = new GameObject[brojkutija];
 		IndeksiOruzjaUKutijama = new int[brojkutija];
-		while (pomocnidipferencirajLevu < GranicaIgralistaDesno) {
+		while (pomocnidipferencirajLevu <= GranicaIgralistaDesno) {
 			ListaPozicija.Add(indekszakutije);
 			InstancirajKutiju(nivo, pomocnidipferencirajLevu);
 			pomocnidipferencirajLevu = pomocnidipferencirajLevu + 3; 
